@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class GroupControler : MonoBehaviour {
+    private Transform myTransform;
+
+    public GroupControler() {
+    }
+
+    public void Awake() {
+        this.myTransform = base.GetComponent<Transform>();
+    }
+
+    private void Update() {
+        if (!MainMenu.isPaused && MainMenu.isGameStarted) {
+            myTransform.Translate(Vector3.down * Scoring.speed * Time.smoothDeltaTime);
+        }
+
+        if (Scoring.speepChanged) {
+            if (MainMenu.isSlowActive) {
+                // Saving the current speed lets a later change restore it; zero in speedBeforeSlow
+                // means no speed is saved.
+                Scoring.speedBeforeSlow = Scoring.speed;
+                if (MainMenu.isAgaistTheClockMode) {
+                    Scoring.speed = MainMenu.startSpeed;
+                } else {
+                    Scoring.speed = 2f;
+                }
+            } else if (Scoring.speedBeforeSlow > 0f) {
+                Scoring.speed = Scoring.speedBeforeSlow;
+                Scoring.speedBeforeSlow = 0f;
+                return;
+            } else if (Scoring.speed <= 4f) {
+                Scoring.speed += 0.5f;
+            }
+            Scoring.speepChanged = false;
+        }
+    }
+}

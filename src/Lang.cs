@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+using System;
+using System.Xml;
+
+public class Lang {
+
+	Hashtable Strings;
+
+	public Lang(string language)
+	{
+		setLanguage(language);
+	}
+
+	public void setLanguage(string language)
+	{
+		// A "lang" text asset must exist under Resources. Each child of its root is a language
+		// whose children are named strings.
+		TextAsset LanguageXmlTxt = (TextAsset)Resources.Load("lang");
+		XmlDocument Lang = new XmlDocument();
+		// With no resolver, external resources referenced by the XML are not loaded.
+		Lang.XmlResolver = null;
+		Lang.LoadXml(LanguageXmlTxt.text);
+        Strings = new Hashtable();
+		
+		XmlElement LanguageElement = (XmlElement)Lang.DocumentElement[language];
+		// For an unknown language the table stays empty, so every lookup logs an error and returns
+		// an empty string.
+		if (LanguageElement != null)
+        {
+			// A repeated name attribute makes Hashtable.Add throw.
+			foreach (XmlElement String in LanguageElement)
+				Strings.Add(String.GetAttribute("name"), String.InnerText);
+		}
+		else
+			Debug.LogError("The specified language does not exist: " + language);
+	}
+
+	public string getString(string name)
+	{
+		if (!Strings.ContainsKey(name))
+		{
+			Debug.LogError("The specified string does not exist: " + name);
+			return String.Empty;
+		}
+		return (string)Strings[name];
+	}
+}
