@@ -9,6 +9,16 @@ using UnityEngine.UI;
 /// </summary>
 public class OnBoardingController : MonoBehaviour
 {
+    /// <summary>
+    /// Tip numbers that DrawTexure opens by name: the Welcome panel at the start and the Swipe
+    /// panel of the power-ups tip.
+    /// </summary>
+    public enum Tip
+    {
+        DEFAULT = 0,
+        POWERUPS = 2
+    }
+
     public GameObject Welcome;
     public GameObject BoostMeter;
     public GameObject Swipe;
