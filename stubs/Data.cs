@@ -27,9 +27,10 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
+        // Starts at the end of the frame it was enabled in, if it is still enabled then.
         internal override void OnEngineEnable()
         {
-            if (playOnAwake) Play();
+            if (playOnAwake) World.endOfFrame.Add(() => { if (this && !isPlaying) Play(); });
         }
 
         internal override void OnEngineDisable()

@@ -57,6 +57,7 @@ namespace UnityEngine
         internal static bool quitting;
         internal static int? pendingScene;
         internal static AsyncOperation loading;
+        internal static List<Action> endOfFrame = new List<Action>();
 
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
@@ -66,6 +67,7 @@ namespace UnityEngine
             objects = new List<GameObject>();
             coroutines = new List<Coroutine>();
             destroyQueue = new List<KeyValuePair<Object, float>>();
+            endOfFrame = new List<Action>();
             frame = 0;
             time = realtime = levelLoadTime = fixedAccumulator = 0;
             Time.timeScale = 1;
@@ -380,6 +382,9 @@ namespace UnityEngine
                 destroyQueue.Remove(due);
                 DestroyNow(due.Key);
             }
+            Action[] late = endOfFrame.ToArray();
+            endOfFrame.Clear();
+            foreach (Action action in late) action();
         }
 
         internal static void LoadScene(int index, AsyncOperation op)
@@ -465,6 +470,17 @@ namespace StandIn
         public static void Key(string key)
         {
             Input.NextKey(key);
+        }
+
+        /// <summary>The active, interactable button of that name is pressed in the next frame.</summary>
+        public static void Click(string buttonName)
+        {
+            events.Add(() =>
+            {
+                UnityEngine.UI.Button button = Object.FindObjectsOfType<UnityEngine.UI.Button>().FirstOrDefault(b => b.name == buttonName && b.enabled && b.interactable);
+                if (button == null) Console.WriteLine("no button to press: " + buttonName);
+                else button.onClick.Invoke();
+            });
         }
 
         /// <summary>OnApplicationFocus goes to every script in the next frame.</summary>
