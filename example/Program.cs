@@ -22,13 +22,14 @@ public static class Program
     public static void Start()
     {
         Host.Register(0, MenuScene.Create);
+        Host.Register(1, GameScene.Create);
         Host.Register(2, AchievementsScene.Create);
         Host.Register(3, HowToPlayScene.Create);
         Host.Boot();
         Host.Frame();
     }
 
-    static void Play(TextReader input)
+    public static void Play(TextReader input)
     {
         string line;
         while (!Host.Quitting && (line = input.ReadLine()) != null)
@@ -70,8 +71,8 @@ public static class Program
         }
     }
 
-    /// <summary>The mouse goes down for a frame and up the next, at a screen pixel or on the first
-    /// object of that name on screen with an enabled collider.</summary>
+    /// <summary>The mouse goes down for a frame and up the next, at a screen pixel or on the object
+    /// of that name with an enabled collider that is lowest on the screen.</summary>
     static void Tap(string[] words)
     {
         Vector2 point;
@@ -84,7 +85,8 @@ public static class Program
         {
             string name = string.Join(" ", words.Skip(1));
             BoxCollider2D target = UnityEngine.Object.FindObjectsOfType<BoxCollider2D>()
-                .FirstOrDefault(c => c.name == name && c.enabled && OnScreen(c.transform.position));
+                .Where(c => c.name == name && c.enabled && OnScreen(c.transform.position))
+                .OrderBy(c => ScreenPoint(c.transform.position).y).FirstOrDefault();
             if (target == null)
             {
                 Console.WriteLine("nothing to tap: " + name);
@@ -126,7 +128,9 @@ public static class Program
                     Console.WriteLine("text " + text.name + ": " + text.text);
                     break;
                 case Image image when image.enabled && image.color.a > 0:
-                    Console.WriteLine("image " + image.name + (image.fillAmount < 1 ? string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", image.fillAmount) : ""));
+                    Sprite shown = image.overrideSprite ?? image.sprite;
+                    Console.WriteLine("image " + image.name + (shown != null && shown.name != image.name ? ": " + shown.name : "")
+                        + (image.fillAmount < 1 ? string.Format(CultureInfo.InvariantCulture, " fill {0:0.00}", image.fillAmount) : ""));
                     break;
                 case Button button when button.enabled:
                     Console.WriteLine("button " + button.name + (button.interactable ? "" : " (locked)"));

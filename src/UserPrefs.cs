@@ -158,11 +158,13 @@ public class UserPrefs : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Always reports sound as on. The "Sound" key written by soundOn and soundOff is never read
-	/// here.
+	/// Defaults to true when no "Sound" key exists, the key that soundOn and soundOff write. Any
+	/// stored value other than 0 also counts as on.
 	/// </summary>
 	public static bool getSound () {
 		sound = true;
+		if (PlayerPrefs.HasKey("Sound") && PlayerPrefs.GetInt("Sound") == 0)
+			sound = false;
 		return sound;
 	}
 

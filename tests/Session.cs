@@ -60,7 +60,18 @@ sealed class Session
     public Session Start()
     {
         Environment.SetEnvironmentVariable("PLAYER_PREFS", PrefsFile);
+        // What a new process starts with and the game itself never sets back.
+        MainMenu.isLazyModeUnlock = false;
+        MainMenu.showTipsWindowDefault = MainMenu.showTipsWindowPowerUp = false;
+        MainMenu.doShowConfirmRestartDialog = MainMenu.doShowConfirmMenuDialog = false;
         Program.Start();
+        return this;
+    }
+
+    /// <summary>Plays the commands in this process, after Start.</summary>
+    public Session Do(params string[] commands)
+    {
+        Program.Play(new StringReader(string.Join("\n", commands)));
         return this;
     }
 
