@@ -420,7 +420,7 @@ public class TimeUtils : MonoBehaviour
 		 	// The boost value is shifted by the score the bar would have gained while locked,
 		 	// using beforeLock captured in beforeCoroutine; e.g. a display of 50 before and 80
 		 	// after adds 30 to boost, cancelling the rise.
-		 	float scoreAfterLock = Time.timeSinceLevelLoad * Scoring.boostSpeed - MainMenu.boost;
+		 	float scoreAfterLock = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
 		 	float diffLock = scoreAfterLock - beforeLock;
 			MainMenu.boost += diffLock;
 			
@@ -450,7 +450,7 @@ public class TimeUtils : MonoBehaviour
 			
 			// Same offset as the lock case, measured from beforeOverClock, so the bar does not
 			// jump when overclock ends.
-			float scoreAfterLock = Time.timeSinceLevelLoad * Scoring.boostSpeed - MainMenu.boost;
+			float scoreAfterLock = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
 		 	float diffOverclock = scoreAfterLock - beforeOverClock;
 			MainMenu.boost += diffOverclock;
 			

@@ -11,23 +11,10 @@ public class GameRuleTests
         return session.TipsSkipped().Start().Do("click " + mode, "wait 1");
     }
 
-    static GameObject Cell(string name)
-    {
-        return Object.FindObjectsOfType<Group>().Select(g => g.gameObject).First(g => g.name == name && g.transform.position.y < 4f && g.transform.position.y > -4f);
-    }
-
-    static void Tap(GameObject target)
-    {
-        Host.Press(Camera.main.WorldToScreenPoint(target.transform.position));
-        Host.Frame();
-        Host.Release();
-        Host.Frame();
-    }
-
     [Fact]
     public void TheFirstTapStartsTheCellsFallingAndSlidesTheMessageAway()
     {
-        Round(new Session());
+        var run = Round(new Session());
         var message = DrawTexure.instanceDrawTexure.movingDownMessages.transform;
         GameObject bottom = DrawTexure.instanceDrawTexure.blox[10].gameObject;
         float y = bottom.transform.position.y;
@@ -36,7 +23,7 @@ public class GameRuleTests
         Assert.Contains(Object.FindObjectsOfType<Group>(), g => g.name == "BlockRed");
         Assert.Contains(Object.FindObjectsOfType<Group>(), g => g.name == "BlockNeutral");
 
-        Tap(Cell("BlockBlue"));
+        run.Tap(Board.Cell("BlockBlue"));
         float falling = bottom.transform.position.y;
         Host.Seconds(0.25f);
 
@@ -136,16 +123,14 @@ public class GameRuleTests
         Host.Frame();
         Assert.True(MainMenu.isGameOver);
 
-        Round(new Session().Stored("HighScoreAgaistTheClock", 7));
-        Tap(Cell("BlockBlue"));
+        Round(new Session().Stored("HighScoreAgaistTheClock", 7)).Tap(Board.Cell("BlockBlue"));
         MainMenu.timeAgainstTheClock = 0.01f;
         Host.Frames(2);
         Assert.True(MainMenu.isGameOver);
         Assert.Equal(1f, DrawTexure.instanceDrawTexure.gameOverSummaryNewRecord.NoTime.color.a);
         Assert.Equal(10, PlayerPrefs.GetInt("HighScoreAgaistTheClock"));
 
-        Round(new Session());
-        Tap(Cell("BlockBlue"));
+        Round(new Session()).Tap(Board.Cell("BlockBlue"));
         MainMenu.boost = -1;
         Host.Frames(2);
         Assert.True(MainMenu.isGameOver);
@@ -159,11 +144,11 @@ public class GameRuleTests
     [Fact]
     public void ATapOutsideThePlayAreaOrOnANeutralCellChangesNothing()
     {
-        Round(new Session());
-        Tap(Cell("BlockNeutral"));
+        var run = Round(new Session());
+        run.Tap(Board.Cell("BlockNeutral"));
         Assert.False(MainMenu.isFirstClickPressed);
 
-        Tap(Cell("BlockBlue"));
+        run.Tap(Board.Cell("BlockBlue"));
         int score = Scoring.score;
         GameObject high = null;
         for (int i = 0; i < 120 && high == null; i++)
@@ -172,7 +157,7 @@ public class GameRuleTests
             high = Object.FindObjectsOfType<Group>().Select(g => g.gameObject).FirstOrDefault(g => g.transform.position.y > 4.55f && g.transform.position.y < 4.9f);
         }
         high.GetComponent<Group>().setBlockProperties(1);
-        Tap(high);
+        run.Tap(high);
 
         Assert.Equal(score, Scoring.score);
         Assert.Equal("BlockBlue", high.name);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using StandIn;
+using UnityEngine;
 
 /// <summary>
 /// A run of the example as a player makes it: the commands piped to `dotnet Example.dll`, with a
@@ -26,10 +28,11 @@ sealed class Session
         return this;
     }
 
-    /// <summary>Tips already seen, for a run that is not about them.</summary>
-    public Session TipsSkipped()
+    /// <summary>Tips already seen, for a run that is not about them (but the tips named).</summary>
+    public Session TipsSkipped(params int[] shown)
     {
-        for (int i = 0; i < 19; i++) Stored("skipTip" + i, "true");
+        for (int i = 0; i < 19; i++)
+            if (!shown.Contains(i)) Stored("skipTip" + i, "true");
         return this;
     }
 
@@ -71,8 +74,26 @@ sealed class Session
     /// <summary>Plays the commands in this process, after Start.</summary>
     public Session Do(params string[] commands)
     {
-        Program.Play(new StringReader(string.Join("\n", commands)));
+        TextWriter console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Program.Play(new StringReader(string.Join("\n", commands)));
+        }
+        finally
+        {
+            Console.SetOut(console);
+            Output += output;
+        }
         return this;
+    }
+
+    /// <summary>Taps the object where it is on screen, in this process.</summary>
+    public Session Tap(GameObject target)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(target.transform.position);
+        return Do(string.Format(System.Globalization.CultureInfo.InvariantCulture, "tap {0} {1}", p.x, p.y));
     }
 
     /// <summary>What each `screen` command listed, in order.</summary>
@@ -96,5 +117,24 @@ sealed class Session
         if (!File.Exists(PrefsFile)) return null;
         return File.ReadAllLines(PrefsFile).Select(l => l.Split('\t')).Where(p => p.Length == 3 && p[1] == key)
             .Select(p => p[2]).LastOrDefault();
+    }
+}
+
+/// <summary>The board of a round started in this process.</summary>
+static class Board
+{
+    /// <summary>A cell of that type in play, away from the top and bottom rows.</summary>
+    public static GameObject Cell(string name)
+    {
+        return UnityEngine.Object.FindObjectsOfType<Group>().Select(g => g.gameObject)
+            .First(g => g.name == name && g.transform.position.y < 3f && g.transform.position.y > -3f);
+    }
+
+
+    /// <summary>Moves the boost bar to that value, as the bar's own formula will keep it.</summary>
+    public static void Bar(float value)
+    {
+        MainMenu.boost += MainMenu.GetBarDisplay() - value;
+        MainMenu.SetBarDisplay(value);
     }
 }
