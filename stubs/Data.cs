@@ -76,7 +76,7 @@ namespace UnityEngine
         public string text { get; internal set; }
     }
 
-    /// <summary>Ints, floats and strings kept in a file: Save writes it and the first use reads it.
+    /// <summary>Ints and strings kept in a file: Save writes it and the first use reads it.
     /// The file is named by the environment variable PLAYER_PREFS, else PlayerPrefs.txt in the
     /// working folder.</summary>
     public static class PlayerPrefs
@@ -102,9 +102,7 @@ namespace UnityEngine
                         string[] parts = line.Split('\t');
                         if (parts.Length != 3) continue;
                         string key = Unescape(parts[1]), value = Unescape(parts[2]);
-                        values[key] = parts[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture)
-                            : parts[0] == "f" ? float.Parse(value, CultureInfo.InvariantCulture)
-                            : (object)value;
+                        values[key] = parts[0] == "i" ? int.Parse(value, CultureInfo.InvariantCulture) : (object)value;
                     }
                 return values;
             }
@@ -117,17 +115,15 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void SetInt(string key, int value) { Values[key] = value; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
         public static void SetString(string key, string value) { Values[key] = value ?? ""; }
         public static int GetInt(string key) { return Values.TryGetValue(key, out object v) && v is int i ? i : 0; }
-        public static float GetFloat(string key) { return Values.TryGetValue(key, out object v) && v is float f ? f : 0f; }
         public static string GetString(string key) { return Values.TryGetValue(key, out object v) && v is string s ? s : ""; }
         public static void DeleteAll() { Values.Clear(); }
 
         public static void Save()
         {
             var lines = Values.Select(pair =>
-                (pair.Value is int ? "i" : pair.Value is float ? "f" : "s") + "\t" + Escape(pair.Key) + "\t"
+                (pair.Value is int ? "i" : "s") + "\t" + Escape(pair.Key) + "\t"
                 + Escape(Convert.ToString(pair.Value, CultureInfo.InvariantCulture)));
             File.WriteAllLines(FilePath, lines, new UTF8Encoding(false));
         }
