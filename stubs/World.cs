@@ -278,7 +278,7 @@ namespace UnityEngine
             {
                 if (!Alive(co))
                 {
-                    if (!co.done && (co.stopped || !co.owner || !co.owner.gameObject.activeInHierarchy)) coroutines.Remove(co);
+                    coroutines.Remove(co);
                     continue;
                 }
                 if (co.awaited != null) continue;

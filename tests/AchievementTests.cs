@@ -27,7 +27,7 @@ public class AchievementTests
     [Fact]
     public void LazyModesThirdWarningStartsTenSecondsOfEmergencyThatRebornRewards()
     {
-        var run = new Session().TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).Start().Do("click LazyMode", "wait 1")
+        var run = new Session().TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).StartRound("LazyMode")
             .Tap(Board.Cell("BlockBlue"));
         run.Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed"));
         Board.Bar(0.3f);
@@ -70,7 +70,7 @@ public class AchievementTests
 
     static Session Round()
     {
-        return new Session().TipsSkipped().Start().Do("click NewGame", "wait 1");
+        return new Session().TipsSkipped().StartRound();
     }
 
     [Fact]

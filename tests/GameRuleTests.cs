@@ -8,7 +8,7 @@ public class GameRuleTests
 {
     static Session Round(Session session, string mode = "NewGame")
     {
-        return session.TipsSkipped().Start().Do("click " + mode, "wait 1");
+        return session.TipsSkipped().StartRound(mode);
     }
 
     [Fact]

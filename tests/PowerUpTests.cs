@@ -11,7 +11,7 @@ public class PowerUpTests
 
     static Session Round(Session session, string mode = "NewGame")
     {
-        return session.Start().Do("click " + mode, "wait 1").Tap(Board.Cell("BlockBlue"));
+        return session.StartRound(mode).Tap(Board.Cell("BlockBlue"));
     }
 
     /// <summary>Turns a neutral cell in play into that power with the game's own setBlockProperties,

@@ -71,6 +71,12 @@ sealed class Session
         return this;
     }
 
+    /// <summary>Starts in this process and opens a round of the mode's menu button.</summary>
+    public Session StartRound(string mode = "NewGame")
+    {
+        return Start().Do("click " + mode, "wait 1");
+    }
+
     /// <summary>Plays the commands in this process, after Start.</summary>
     public Session Do(params string[] commands)
     {

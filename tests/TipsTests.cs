@@ -55,7 +55,7 @@ public class TipsTests
     [Fact]
     public void MidGameTipsPausePlayUntilOkAndAddTheirTimeToThePause()
     {
-        var run = new Session().TipsSkipped(4, 6, 17, 18).Start().Do("click NewGame", "wait 1").Tap(Board.Cell("BlockBlue"));
+        var run = new Session().TipsSkipped(4, 6, 17, 18).StartRound().Tap(Board.Cell("BlockBlue"));
         float paused = MainMenu.totalPauseTime;
 
         run.Tap(Board.Cell("BlockRed"));
@@ -90,8 +90,7 @@ public class TipsTests
     [Fact]
     public void ThePowersTipsComeAfterThirtySecondsAndWhenAPowerFirstReachesTheTopRow()
     {
-        var run = new Session().TipsSkipped(2, 3, 16).Stored("HighScoreAgaistTheClock", 20000).Start()
-            .Do("click LazyMode", "wait 1").Tap(Board.Cell("BlockBlue"));
+        var run = new Session().TipsSkipped(2, 3, 16).Stored("HighScoreAgaistTheClock", 20000).StartRound("LazyMode").Tap(Board.Cell("BlockBlue"));
         var seen = new System.Collections.Generic.List<string>();
         void Dismiss()
         {
