@@ -196,7 +196,7 @@ public class AchievementManager : MonoBehaviour {
     /// <summary>
     /// The escape key returns to scene index 0, the same target as BackToMenu.
     /// </summary>
-    public void FixedUpdate()
+    public void Update()
     {
 
         if (Input.GetKeyDown("escape"))

@@ -84,13 +84,13 @@ public class MenuTests
     public void TheAchievementsScreenShowsWhatIsEarnedAndReturnsToTheMenu()
     {
         var run = new Session().Stored("Der Bomber", "true").Stored("Paint Job", "false")
-            .Play("click Achievements", "screen", "click Back", "screen", "click Achievements", "wait 0.5", "key escape", "screen");
+            .Play("click Achievements", "wait 0.05", "key escape", "screen", "click Achievements", "screen", "click Back", "screen");
 
-        Assert.Contains("image Der_Bomber_00_a", run.Screens[0]);
-        Assert.DoesNotContain("image Der_Bomber_00", run.Screens[0]);
-        Assert.Contains("image Paint_Job_01", run.Screens[0]);
-        Assert.DoesNotContain("image Paint_Job_01_a", run.Screens[0]);
-        Assert.Contains("image NewGame", run.Screens[1]);
+        Assert.Contains("image NewGame", run.Screens[0]);
+        Assert.Contains("image Der_Bomber_00_a", run.Screens[1]);
+        Assert.DoesNotContain("image Der_Bomber_00", run.Screens[1]);
+        Assert.Contains("image Paint_Job_01", run.Screens[1]);
+        Assert.DoesNotContain("image Paint_Job_01_a", run.Screens[1]);
         Assert.Contains("image NewGame", run.Screens[2]);
         Assert.Equal("sound: music", run.Output.Split('\n').Single(l => l.StartsWith("sound")));
     }
