@@ -565,9 +565,7 @@ public class DrawTexure : MonoBehaviour
 					//slow prev felt 
                     if(Scoring.boostBeforeSlow > 0)
                     {
-                        // When slow ends, the speed from before the slow is restored. The early
-                        // return skips clearing boostSpeedChanged, so this block runs again on the
-                        // next step.
+                        // When slow ends, the speed from before the slow is restored.
                         Scoring.boostSpeed = Scoring.boostBeforeSlow;
 
                         float temp = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
@@ -575,7 +573,6 @@ public class DrawTexure : MonoBehaviour
                         MainMenu.boost += temp - MainMenu.GetBarDisplay();
 
                         Scoring.boostBeforeSlow = 0;
-                        return;
                     }
 					//default
                     else if(Scoring.level % 2 == 0 && Scoring.boostSpeed <= 0.09f)

@@ -28,7 +28,6 @@ public class GroupControler : MonoBehaviour {
             } else if (Scoring.speedBeforeSlow > 0f) {
                 Scoring.speed = Scoring.speedBeforeSlow;
                 Scoring.speedBeforeSlow = 0f;
-                return;
             } else if (Scoring.speed <= 4f) {
                 Scoring.speed += 0.5f;
             }

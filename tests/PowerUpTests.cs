@@ -109,6 +109,26 @@ public class PowerUpTests
     }
 
     [Fact]
+    public void WhenASlowRunsOutTheSpeedsAreThoseFromBeforeIt()
+    {
+        var run = Round(new Session().TipsSkipped());
+        Scoring.count = 50;
+        run.Tap(Board.Cell("BlockBlue")).Do("wait 0.1");
+        Assert.Equal(2, Scoring.level);
+        float speed = Scoring.speed, boostSpeed = Scoring.boostSpeed;
+
+        Collect(run, Slow);
+        Board.Bar(0.7f);
+        run.Do("tap PowerUpSlow", "wait 0.1");
+        Assert.True(Scoring.speed < speed && Scoring.boostSpeed < boostSpeed);
+        Host.Seconds(3.2f);
+
+        Assert.False(MainMenu.isSlowActive);
+        Assert.Equal(speed, Scoring.speed);
+        Assert.Equal(boostSpeed, Scoring.boostSpeed);
+    }
+
+    [Fact]
     public void BombPaintAndGetClearPaintAndCollectTheCellsInPlay()
     {
         var run = Round(new Session().TipsSkipped());
