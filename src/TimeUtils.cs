@@ -188,11 +188,15 @@ public class TimeUtils : MonoBehaviour
 			MainMenu.message_down = msgPrefix+((int)(activeEndTime - Time.timeSinceLevelLoad))+" sec";
 			MainMenu.showMovingDownMessage = true;
 			
+			if(MainMenu.showTipsWindowPowerUp) {
+				activeEndTime += Time.deltaTime;
+			}
 
             yield return 0;
 
         }
         
+		MainMenu.showMovingDownMessage = false;
     
     }
 

@@ -60,6 +60,23 @@ public class AchievementTests
         Assert.True(MainMenu.isGameOver);
     }
 
+    [Fact]
+    public void TheEmergencyCountdownLeavesTheScreenWhenTheEmergencyEnds()
+    {
+        var run = new Session().TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).Stored("Reborn", "true")
+            .StartRound("LazyMode").Tap(Board.Cell("BlockBlue"));
+        run.Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed"));
+        Board.Bar(0.3f);
+        Assert.True(MainMenu.showMovingDownMessage);
+
+        Host.Seconds(5f);
+        Board.Bar(0.3f);
+        Host.Seconds(5.5f);
+        Assert.False(MainMenu.isEmergencyMode);
+        Assert.False(MainMenu.isGameOver);
+        Assert.False(MainMenu.showMovingDownMessage);
+    }
+
     /// <summary>Whether the rule earns the achievement now, from a state where it is not earned.</summary>
     static bool Earns(string name, int param)
     {
