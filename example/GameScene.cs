@@ -187,6 +187,7 @@ static class GameScene
             var field = typeof(TipsControler).GetField(hidden);
             field.SetValue(tipsControler, field.FieldType == typeof(Image) ? made.GetComponent<Image>() : (object)made);
         }
+        tipsControler.boostPad = Build.Image("boostPad", balloons.transform).gameObject;
         Build.Fill(tipsControler, balloons.transform);
         return tutorial;
     }

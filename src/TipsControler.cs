@@ -414,21 +414,21 @@ public class TipsControler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The sibling index of whichever element is raised equals index, so only that element is
-	/// lowered by 100 before closing.
+	/// The pointer that is on marks the raised element (its raised sibling index is clamped to the
+	/// last place, so it cannot be compared with index); only that element is lowered by 100.
 	/// </summary>
 	public void TutorialSkipAll(){
-		if (index == levelDefault.GetComponent<Transform>().GetSiblingIndex()) {
+		if (levelPointer.gameObject.activeSelf) {
 			index -= 100;
 			levelDefault.GetComponent<Transform>().SetSiblingIndex(index);
 		}
-		if (index == timeDefault.GetComponent<Transform>().GetSiblingIndex()) {
+		if (timePointer.gameObject.activeSelf) {
 			index -= 100;
 			timeDefault.GetComponent<Transform>().SetSiblingIndex(index);
 		}
 		// The boost meter also gets its normal sprite back, since step 4 swaps in the highlighted
 		// one.
-		if (index == boostMeter.GetComponent<Transform>().GetSiblingIndex()) {
+		if (boostPointer.gameObject.activeSelf) {
 			index -= 100;
 			boostMeter.GetComponent<Transform>().SetSiblingIndex(index);
 			boostPad.GetComponent<Image> ().overrideSprite = Resources.Load<Sprite> ("Images/theme_default/UI/main-boost");

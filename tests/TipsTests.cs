@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The first-run tutorial, the mid-game tips and the stored tip flags.</summary>
@@ -50,6 +51,25 @@ public class TipsTests
         Assert.DoesNotContain("button TutorialOK", run.Screens[2]);
         Assert.DoesNotContain("image Ballon2", run.Screens[2]);
         Assert.Equal("true", run.Saved("skipTip0"));
+    }
+
+    [Fact]
+    public void SkipAllAtTheBoostMeterBalloonPutsTheBoostPadBack()
+    {
+        var run = new Session().StartRound();
+        for (int i = 1; i <= 3; i++)
+        {
+            run.Do("click TutorialOK");
+            // Where the balloon's force would carry it; the stand-in moves nothing by physics.
+            GameObject.Find("Ballon" + i).transform.localPosition = new Vector3(-1500, 0, 0);
+            run.Do("wait 0.05");
+        }
+        run.Do("click TutorialOK");
+        Image pad = GameObject.Find("boostPad").GetComponent<Image>();
+        Assert.Equal("main-boost-col", pad.overrideSprite.name);
+
+        run.Do("click TutorialSkipAll");
+        Assert.Equal("main-boost", pad.overrideSprite.name);
     }
 
     [Fact]
