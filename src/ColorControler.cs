@@ -229,6 +229,8 @@ public class ColorControler : MonoBehaviour
         }
         else
         {
+            // A pulse cut short by the release starts again from red on the next press.
+            isTempSet = false; reverse = false;
             // Each level band runs three independent blocks: sprite, image, then camera. Every
             // block in a band advances the shared t. A level below 1 matches no band, so the
             // colours are left where they are.

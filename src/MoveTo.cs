@@ -40,9 +40,9 @@ public class MoveTo : MonoBehaviour
     }
 
     void OnEnable() {
-		// On the first activation OnEnable runs before Start, while startPosition is still zero,
-		// so Start plays the first slide. Later activations replay it here.
-		if(startPosition != Vector3.zero) {
+		// On the first activation OnEnable runs before Start, while height is still zero, so
+		// Start plays the first slide. Later activations replay it here.
+		if(height != 0) {
 			Hashtable hash = new Hashtable();
 			hash.Add("y", endPosition.y);
 			hash.Add("time", seconds);

@@ -226,9 +226,9 @@ public class OnBoardingController : MonoBehaviour
                 case 6:
                     Level.gameObject.SetActive(false);
                     index = index - 100;
+                    levelDefault.GetComponent<Transform>().SetParent(levelParent.transform);
                     levelDefault.GetComponent<Transform>().SetSiblingIndex(index);
                     levelPointer.gameObject.SetActive(false);
-                    levelDefault.GetComponent<Transform>().SetParent(levelParent.transform);
                     break;
                 case 7:
                     Slow.gameObject.SetActive(false);
@@ -325,9 +325,9 @@ public class OnBoardingController : MonoBehaviour
             if (tipNumber == 6)
             {
                 index = index - 100;
+                levelDefault.GetComponent<Transform>().SetParent(levelParent.transform);
                 levelDefault.GetComponent<Transform>().SetSiblingIndex(index);
                 levelPointer.gameObject.SetActive(false);
-                levelDefault.GetComponent<Transform>().SetParent(levelParent.transform);
             }
             // Every mid-game panel is hidden whichever one was showing.
             Swipe.gameObject.SetActive(false);

@@ -87,6 +87,7 @@ public class Spawner : MonoBehaviour {
         int[] arrayBlock8 = this.GenerateBlockRandom();
         int[] arrayBlock9 = this.GenerateBlockRandom();
         int[] arrayBlock10 = this.GenerateBlockRandom();
+        int[] arrayBlock11 = this.GenerateBlockRandom();
         
         // Each block's type is drawn from its own pair before any block is created.
         int b1 = Random.Range(arrayBlock1[0], arrayBlock1[1]);
@@ -99,7 +100,7 @@ public class Spawner : MonoBehaviour {
         int b8 = Random.Range(arrayBlock8[0], arrayBlock8[1]);
         int b9 = Random.Range(arrayBlock9[0], arrayBlock9[1]);
         int b10 = Random.Range(arrayBlock10[0], arrayBlock10[1]);
-        int b11 = Random.Range(arrayBlock10[0], arrayBlock10[1]);
+        int b11 = Random.Range(arrayBlock11[0], arrayBlock11[1]);
         
         float posX = transform.position.x;
         

@@ -25,7 +25,6 @@ public class SpeechBubble : MonoBehaviour {
 	
 	
 	void Start () {
-		if(!mat){ return; }
 		centerOffsetX = bubbleWidth/2;
 		centerOffsetY = bubbleHeight/2;
 	}
@@ -61,6 +60,7 @@ public class SpeechBubble : MonoBehaviour {
 	/// divided by the screen size.
 	/// </summary>
 	void OnRenderObject () {
+		if(!mat){ return; }
 		GL.PushMatrix();
 		mat.SetPass(0);
 		GL.LoadOrtho();

@@ -259,14 +259,14 @@ public class UserPrefs : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only achievements that already have a saved key are reset. The date is written under
-	/// name+"Dates", which differs from the "Date" key used by accomplish.
+	/// Only achievements that already have a saved key are reset, with the name+"Date" key that
+	/// accomplish writes.
 	/// </summary>
 	public static void resetAllAchievements (Dictionary<string, bool> accomplished) {
 		foreach (var item in accomplished) {
 			if (PlayerPrefs.HasKey (item.Key)) {
 				PlayerPrefs.SetString(item.Key, "false");
-				PlayerPrefs.SetString(item.Key + "Dates", null);
+				PlayerPrefs.SetString(item.Key + "Date", null);
 				PlayerPrefs.SetString(item.Key + "New", "false");
 				PlayerPrefs.Save();
 			}
