@@ -24,13 +24,19 @@ public class AchievementTests
         Assert.DoesNotContain("image Tap_Out_02", run.LastScreen);
     }
 
+    /// <summary>A Lazy Mode round brought to its emergency by three red taps, the bar well below full.</summary>
+    static Session InEmergency(Session run)
+    {
+        run.TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).StartRound("LazyMode").Tap(Board.Cell("BlockBlue"));
+        run.Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed"));
+        Board.Bar(0.3f);
+        return run;
+    }
+
     [Fact]
     public void LazyModesThirdWarningStartsTenSecondsOfEmergencyThatRebornRewards()
     {
-        var run = new Session().TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).StartRound("LazyMode")
-            .Tap(Board.Cell("BlockBlue"));
-        run.Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed"));
-        Board.Bar(0.3f);
+        var run = InEmergency(new Session());
 
         Assert.True(MainMenu.isEmergencyMode);
         Assert.Equal(2, Scoring.currentWarns);
@@ -63,10 +69,7 @@ public class AchievementTests
     [Fact]
     public void TheEmergencyCountdownLeavesTheScreenWhenTheEmergencyEnds()
     {
-        var run = new Session().TipsSkipped().Stored("HighScoreAgaistTheClock", 20000).Stored("Reborn", "true")
-            .StartRound("LazyMode").Tap(Board.Cell("BlockBlue"));
-        run.Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed")).Do("wait 0.2").Tap(Board.Cell("BlockRed"));
-        Board.Bar(0.3f);
+        InEmergency(new Session().Stored("Reborn", "true"));
         Assert.True(MainMenu.showMovingDownMessage);
 
         Host.Seconds(5f);
