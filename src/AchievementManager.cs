@@ -31,48 +31,48 @@ public class AchievementManager : MonoBehaviour {
         switch (name)
         {
             case "Der Bomber": //Used Bomb 10 times
-                if (AchievementsData.derBomberAchievementCounter >= 10) standartAchievement(name);
+                if (AchievementsData.derBomberAchievementCounter >= 10) awardAchievement(name);
                 break;
             case "Paint Job": // score points > 50
                 // Accumulates across calls, and the check is strictly greater. Three calls with 20
                 // points each give 60, which passes; a total of exactly 50 does not.
                 AchievementsData.paintJobAchievementCounter += param;
-                if (AchievementsData.paintJobAchievementCounter > 50) standartAchievement(name);
+                if (AchievementsData.paintJobAchievementCounter > 50) awardAchievement(name);
                 break;
             case "Tap Out": // 3 or more block next to each other
-                if (param >= 3) standartAchievement(name);
+                if (param >= 3) awardAchievement(name);
                 break;
             case "Vacuum Cleaner": // Used switch 10 times
-                if (AchievementsData.vacuumCleanerAchievementCounter >= 10) standartAchievement(name);
+                if (AchievementsData.vacuumCleanerAchievementCounter >= 10) awardAchievement(name);
                 break;
             case "Double Up": //Used double 10 times
-                if (AchievementsData.doubleUpAchievementCounter >= 10) standartAchievement(name);
+                if (AchievementsData.doubleUpAchievementCounter >= 10) awardAchievement(name);
                 break;
             case "Slow Mo Whizz": // Used time stop 10 times
-                if (AchievementsData.slowMoWhizzAchievementCounter >= 10) standartAchievement(name);
+                if (AchievementsData.slowMoWhizzAchievementCounter >= 10) awardAchievement(name);
                 break;
             case "Middle Class Hero": // score = 100
-                if (param >= 100) standartAchievement(name);
+                if (param >= 100) awardAchievement(name);
                 break;
             case "Last Stand": // Used save me whole turn
-                if (param >= 1) standartAchievement(name);
+                if (param >= 1) awardAchievement(name);
                 break;
             case "Narrow Escape": // Used rewind
-                if (param >= 1) standartAchievement(name);
+                if (param >= 1) awardAchievement(name);
                 break;
             case "Locksmith": // used shuffle 10 times
-                if (AchievementsData.locksmithAchievementCounter >= 10) standartAchievement(name);
+                if (AchievementsData.locksmithAchievementCounter >= 10) awardAchievement(name);
                 break;
             case "Over The Top": // score points with more than 12 block
-                if (param >= 12) standartAchievement(name);
+                if (param >= 12) awardAchievement(name);
                 break;
             case "Underachiever": // destroy 100 blocks
-                if (param >= 100) standartAchievement(name);
+                if (param >= 100) awardAchievement(name);
                 break;
             case "Tap Dancer": // takes 500 points from Get instrument in 1 game
                 // When the threshold is not met, both tool-used flags are cleared, so a failed
                 // check starts the next attempt from unused flags.
-                if (AchievementsData.tapDanceAchievementCounter >= 500) standartAchievement(name);
+                if (AchievementsData.tapDanceAchievementCounter >= 500) awardAchievement(name);
                 else {
                     AchievementsData.isTapDancerAchievementSwipeUsed = false;
                     AchievementsData.isTapDancerAchievementGetUsed = false;
@@ -82,7 +82,7 @@ public class AchievementManager : MonoBehaviour {
                 // Here param is a score baseline, and the rule counts only points scored since
                 // then. A score of 1200 with param 600 gives 600, which passes if at least 3
                 // combos were counted.
-                if ((Scoring.score - param) >= 500 && AchievementsData.comboMasterAchievementCounter >= 3) standartAchievement(name);
+                if ((Scoring.score - param) >= 500 && AchievementsData.comboMasterAchievementCounter >= 3) awardAchievement(name);
                 else {
                     // A failed check wipes the combo count and temp score, so progress must be
                     // reached within one run of checks and does not carry over.
@@ -91,55 +91,55 @@ public class AchievementManager : MonoBehaviour {
                 }
                 break;
             case "Blox Ninja": // Take 500 points from swipe instrument in 1 game
-                if (AchievementsData.bloxNinjaAchievementCounter >= 500) standartAchievement(name);
+                if (AchievementsData.bloxNinjaAchievementCounter >= 500) awardAchievement(name);
                 break;
             case "Blaze Of Glory": // Get 100+ points with Bomb
-                if(param >= 100) standartAchievement(name);
+                if(param >= 100) awardAchievement(name);
                 break;
             case "Reborn":// Revive game 1 time
-                if (param >= 1) standartAchievement(name);
+                if (param >= 1) awardAchievement(name);
                 break;
             case "Power User": // Destroy all blocks in one time 50 times
-                if (param >= 50) standartAchievement(name);
+                if (param >= 50) awardAchievement(name);
                 break;
             case "High Yield":// Get double up with double up instrument 5 times
-                if (param >= 5) standartAchievement(name);
+                if (param >= 5) awardAchievement(name);
                 break;
             case "Artful Dodger": // Get 5000+ points without warnings
                 // Both conditions must hold at the moment of the call. Any warning recorded in
                 // Scoring blocks this, whatever param is.
-                if (param >=5000 && Scoring.currentWarns == 0) standartAchievement(name);
+                if (param >=5000 && Scoring.currentWarns == 0) awardAchievement(name);
                 break;
             case "Blockbuster":// Get 1000+ points with combo
                 // Same baseline pattern as Combo Master: only the points above param count.
-                if (Scoring.score - param >= 1000) standartAchievement(name);
+                if (Scoring.score - param >= 1000) awardAchievement(name);
                 break;
             case "Master Sweeper":// destroy twenty blocks with switch instrument
-                if (param >= 20) standartAchievement(name);
+                if (param >= 20) awardAchievement(name);
                 break;
             case "Against The Odds": // Get 250+ using bomb, then game over and get 250+ more
-                if (Scoring.score - param >= 250) standartAchievement(name);
+                if (Scoring.score - param >= 250) awardAchievement(name);
                 break;
             case "High Margins": // Get double up twice in a row
-                if (param >= 5) standartAchievement(name);
+                if (param >= 5) awardAchievement(name);
                 break;
             case "Rollercoaster": // Get 15K points using Time Rewind instrument
-                if (Scoring.score - param >= 15000) standartAchievement(name);
+                if (Scoring.score - param >= 15000) awardAchievement(name);
                 break;
             case "Pacifist":// Get 10K points using Save Me Whole instrument
-                if (Scoring.score - param >= 10000) standartAchievement(name);
+                if (Scoring.score - param >= 10000) awardAchievement(name);
                 break;
             case "Big League Player":// Get 50K points
-                if (param >= 50000) standartAchievement(name);
+                if (param >= 50000) awardAchievement(name);
                 break;
             case "No Locked Doors":// hit golden scores 300 times
-                if (param >= 300) standartAchievement(name);
+                if (param >= 300) awardAchievement(name);
                 break;
             case "Virtuoso":// Get 5K point without using instruments
-                if (Scoring.score - param >= 5000) standartAchievement(name);
+                if (Scoring.score - param >= 5000) awardAchievement(name);
                 break;
             case "Club 100K":// Get 100K points
-                if (param >= 100000) standartAchievement(name);
+                if (param >= 100000) awardAchievement(name);
                 break;
             // Unknown names fall through silently, so a misspelled event name never earns anything
             // and raises no error.
@@ -157,9 +157,9 @@ public class AchievementManager : MonoBehaviour {
     /// Order matters. The achievement is persisted before any UI runs, so it is saved even if a
     /// display step throws.
     /// </summary>
-    static void standartAchievement(string name) {
+    static void awardAchievement(string name) {
         saveAchievement(name);
-        setAchievmentMessage(name);
+        setAchievementMessage(name);
 
         // If message is moving - > stop
         if (MainMenu.showTrophy)
@@ -179,7 +179,7 @@ public class AchievementManager : MonoBehaviour {
     }
 
     // set achievement message under the main menu button
-    static void setAchievmentMessage(string name)
+    static void setAchievementMessage(string name)
     {     
         // The localization key is "Title_" plus the name with its spaces removed. For example,
         // "Der Bomber" looks up "Title_DerBomber", so string keys must follow that form.

@@ -39,7 +39,7 @@ public class DrawTexure : MonoBehaviour
             {
                 MainMenu.gameSessionTimeWithoutLock = Time.timeSinceLevelLoad - MainMenu.totalPauseTime;
 
-                if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
+                if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
                 {
                     AchievementManager.achievementListener("No Locked Doors", (int)MainMenu.gameSessionTimeWithoutLock);
                 }
@@ -51,7 +51,7 @@ public class DrawTexure : MonoBehaviour
 
                 MainMenu.gameSessionTimeWithoutLock = Time.timeSinceLevelLoad - MainMenu.totalPauseTime;
 
-                if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
+                if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
                 {
                     AchievementManager.achievementListener("No Locked Doors", (int)MainMenu.gameSessionTimeWithoutLock);
                 }
@@ -61,7 +61,7 @@ public class DrawTexure : MonoBehaviour
             else if (MainMenu.isGameStarted)
             {
                 MainMenu.gameSessionTimeWithoutLock = Time.timeSinceLevelLoad - MainMenu.totalPauseTime;
-                if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
+                if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_No_Lock_Doors_27)
                 {
                     AchievementManager.achievementListener("No Locked Doors", (int)MainMenu.gameSessionTimeWithoutLock);
                 }
@@ -354,7 +354,7 @@ public class DrawTexure : MonoBehaviour
 			if (Scoring.currentWarns > 3 && !MainMenu.isGameOver)
 			{
 				Scoring.isFirst3rdWarning = false;
-				if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && AchievementsData.isTapOutAchievementTimerActive)
+				if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && AchievementsData.isTapOutAchievementTimerActive)
 				{
 					AchievementManager.achievementListener("Tap Out", Scoring.currentWarns);
 				}
@@ -363,7 +363,7 @@ public class DrawTexure : MonoBehaviour
 			}
 			if (Scoring.currentWarns == 3 && !MainMenu.isGameOver)
 			{
-				if (MainMenu.isAgaistTheClockMode)
+				if (MainMenu.isAgainstTheClockMode)
 				{
 					GameOver(1);
 				}
@@ -373,7 +373,7 @@ public class DrawTexure : MonoBehaviour
 				}
 				else
 				{
-					if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && AchievementsData.isTapOutAchievementTimerActive)
+					if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && AchievementsData.isTapOutAchievementTimerActive)
 					{
 						AchievementManager.achievementListener("Tap Out", Scoring.currentWarns);
 					}
@@ -382,7 +382,7 @@ public class DrawTexure : MonoBehaviour
 				}
 			}
 
-			if (MainMenu.isGameStarted && MainMenu.isAgaistTheClockMode)
+			if (MainMenu.isGameStarted && MainMenu.isAgainstTheClockMode)
 			{
 				if (!MainMenu.isLockActive)
 				{

@@ -338,7 +338,7 @@ public class Group : MonoBehaviour
     /// tagged slot object must exist, or FindGameObjectWithTag returns null and the GetComponent
     /// call throws.
     /// </summary>
-    private int FindEmptySlotAndUsedIt()
+    private int FindEmptySlotAndUseIt()
     {
         var isEmptySlot0 = GameObject.FindGameObjectWithTag("EmptySlot0").GetComponent<PowerUps>();
         if (!isEmptySlot0.isUsed)
@@ -403,7 +403,7 @@ public class Group : MonoBehaviour
             // Every power branch follows the same pattern. If a slot is free, it animates the
             // power into that slot, empties the cell, and may show that power's first-time tip. If
             // all slots are full, it shows tip 15 once and plays the censor sound after that.
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -470,7 +470,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -528,7 +528,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -586,7 +586,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -644,7 +644,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -702,7 +702,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -760,7 +760,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -818,7 +818,7 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUsedIt();
+            var index = FindEmptySlotAndUseIt();
             if (index != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
@@ -874,7 +874,7 @@ public class Group : MonoBehaviour
             // Blue taps score 1, shrink the block to 90 so it pops back, and raise the boost. The
             // raise is 0.04, or 0.02 in emergency mode, and none while lock or overclock is
             // active.
-            if (MainMenu.isMuliplierActive)
+            if (MainMenu.isMultiplierActive)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playMultiplayerSound();
             }
@@ -885,7 +885,7 @@ public class Group : MonoBehaviour
             Scoring.inc(1, clicked.myTransform.position);
             clicked.myTransform.localScale = new Vector3(90, 90, -5);
 
-            if (MainMenu.isAgaistTheClockMode)
+            if (MainMenu.isAgainstTheClockMode)
             {
                 AchievementsData.masterSweeperAchievementCounter++;
                 if (!AchievementsData.is_achievements_Master_Sweeper_21)
@@ -911,7 +911,7 @@ public class Group : MonoBehaviour
             }
             else
             {
-                if (MainMenu.isAgaistTheClockMode)
+                if (MainMenu.isAgainstTheClockMode)
                 {
                     MainMenu.boost += 0.04f;
                 }
@@ -965,21 +965,21 @@ public class Group : MonoBehaviour
             Scoring.currentWarns++;
 
             //not yet locked in achievement or already on timer
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Master_Sweeper_21) {
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Master_Sweeper_21) {
                 AchievementsData.masterSweeperAchievementCounter = 0;
                 AchievementManager.achievementListener("Master Sweeper", AchievementsData.masterSweeperAchievementCounter);
             }
 
             //tapout achievement
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && Scoring.currentWarns == 1 && !AchievementsData.isTapOutAchievementTimerActive){
-                TimeUtils.startArchivementCoroutine(3, "tapoutAchievement");
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && Scoring.currentWarns == 1 && !AchievementsData.isTapOutAchievementTimerActive){
+                TimeUtils.startAchievementCoroutine(3, "tapoutAchievement");
             }
 
             // The cut is computed from the bar as it is now, so the same tap costs a different
             // amount at different points of the level.
             normalModeWarning(MainMenu.GetBarDisplay());
 
-            if (MainMenu.isAgaistTheClockMode)
+            if (MainMenu.isAgainstTheClockMode)
             {
                 MainMenu.timeAgainstTheClock -= 10;
                 DrawTexure.ShowFlyingNumbers(-10);
@@ -1032,7 +1032,7 @@ public class Group : MonoBehaviour
     {
         if (!Grid.insideBorder(Grid.roundVec2(myTransform.position)))
         {   
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Virtuoso_28 && gameObject.name.Equals("BlockBlue"))
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Virtuoso_28 && gameObject.name.Equals("BlockBlue"))
             {
                 AchievementsData.isFriendlyBlockMissed = true;
                 AchievementsData.virtuosoTempScore = 0;

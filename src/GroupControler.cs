@@ -15,12 +15,12 @@ public class GroupControler : MonoBehaviour {
             myTransform.Translate(Vector3.down * Scoring.speed * Time.smoothDeltaTime);
         }
 
-        if (Scoring.speepChanged) {
+        if (Scoring.speedChanged) {
             if (MainMenu.isSlowActive) {
                 // Saving the current speed lets a later change restore it; zero in speedBeforeSlow
                 // means no speed is saved.
                 Scoring.speedBeforeSlow = Scoring.speed;
-                if (MainMenu.isAgaistTheClockMode) {
+                if (MainMenu.isAgainstTheClockMode) {
                     Scoring.speed = MainMenu.startSpeed;
                 } else {
                     Scoring.speed = 2f;
@@ -31,7 +31,7 @@ public class GroupControler : MonoBehaviour {
             } else if (Scoring.speed <= 4f) {
                 Scoring.speed += 0.5f;
             }
-            Scoring.speepChanged = false;
+            Scoring.speedChanged = false;
         }
     }
 }

@@ -44,7 +44,7 @@ public class MainMenu : MonoBehaviour {
 	public GameObject FlyingPoints;
 	public IList<GameObject> flyingPoints;
 
-	public static bool isMuliplierActive = false;
+	public static bool isMultiplierActive = false;
 	public static bool isLockActive = false;
 	public static bool isSlowActive = false;
 	public static bool isOverclockActive = false;
@@ -93,7 +93,7 @@ public class MainMenu : MonoBehaviour {
 	public static float gameSessionTimeWithoutLock = 0;
 	public static bool isLockUsed = false;
 	public static bool isLazyModeUnlock = false;
-	public static bool isAgaistTheClockMode;
+	public static bool isAgainstTheClockMode;
 	public static bool isLazyMode;
 	public static string message_down = "Tap on a block to start!";
 	public static Lang LMan;
@@ -174,7 +174,7 @@ public class MainMenu : MonoBehaviour {
 	void Start() {
 		
 		// Timed mode is the default until a mode button sets otherwise.
-		isAgaistTheClockMode = true;
+		isAgainstTheClockMode = true;
 		isLazyMode = false;
 
 		message_down = LMan.getString("tap_to_start");
@@ -294,7 +294,7 @@ public class MainMenu : MonoBehaviour {
 			flyingPoints = new List<GameObject>();
 		}
 
-		isMuliplierActive = false;
+		isMultiplierActive = false;
 
 		enableButtons = true;
 
@@ -364,7 +364,7 @@ public class MainMenu : MonoBehaviour {
 	/// power-up flags.
 	/// </summary>
 	public static void init() {
-		isMuliplierActive = false;
+		isMultiplierActive = false;
 		isLockActive = false;
 		isSlowActive = false;
 		isOverclockActive = false;
@@ -486,7 +486,7 @@ public class MainMenu : MonoBehaviour {
 	}
 
 	public static void deactivateAll() {
-		isMuliplierActive = false;
+		isMultiplierActive = false;
 		isLockActive = false;
 		isSlowActive = false;
 		isOverclockActive = false;
@@ -515,7 +515,7 @@ public class MainMenu : MonoBehaviour {
 			// This blocks a second tap from starting another load. Restart runs first so the game
 			// scene sees cleared state.
 			enableButtons = false;
-			isAgaistTheClockMode = true;
+			isAgainstTheClockMode = true;
 
 			Restart();
 			StartCoroutine(LoadALevel(1));
@@ -529,7 +529,7 @@ public class MainMenu : MonoBehaviour {
 	public void NormalGame () {
 		if (enableButtons) {
 			enableButtons = false;
-			isAgaistTheClockMode = false; 
+			isAgainstTheClockMode = false; 
 			// This mode runs without the clock and sets lazy mode.
 			isLazyMode = true;
 
@@ -556,11 +556,11 @@ public class MainMenu : MonoBehaviour {
 	    // its fill drains as progress rises, e.g. progress 0.4 leaves a fill of 0.6.
 	    if(async != null) {
 	        //Check the operations progress with async.progress and display it in the Label.	
-			if(!isAgaistTheClockMode) {
+			if(!isAgainstTheClockMode) {
 				LazyModeUnder.GetComponent<Image>().color = new Color(1,1,1,.5f);
 				LazyMode.GetComponent<Image>().fillAmount = 1 - async.progress;
 			} 
-			if(isAgaistTheClockMode) {
+			if(isAgainstTheClockMode) {
 				NewGameUnder.GetComponent<Image>().color = new Color(1,1,1,.5f);
 				NewGame.GetComponent<Image>().fillAmount = 1 - async.progress;
 			}

@@ -73,7 +73,7 @@ public class MessageControler : MonoBehaviour {
 			tmp.a = 0f;
 			GetComponent<Text>().color = tmp;
 			return;
-		} else if(this.name.Equals("Time") && MainMenu.isAgaistTheClockMode) {
+		} else if(this.name.Equals("Time") && MainMenu.isAgainstTheClockMode) {
 			GetComponent<Text>().fontSize = GetComponent<Text>().cachedTextGenerator.fontSizeUsedForBestFit;
 			// In a custom numeric format the single quotes mark literal text. The formatter strips
 			// them, and the '#' inside is not taken as a digit. For example, 7.5 gives "07", then
@@ -88,7 +88,7 @@ public class MessageControler : MonoBehaviour {
 	/// takes 200 steps, about 4 s, to reach full opacity.
 	/// </summary>
 	void FixedUpdate () {
-		if(this.name.Equals("Time") && MainMenu.isAgaistTheClockMode)
+		if(this.name.Equals("Time") && MainMenu.isAgainstTheClockMode)
 		{
 			// Above 5 and up to 10 uses the first colour tag, below 5 the second, and anything
 			// else the plain format.

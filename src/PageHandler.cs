@@ -69,9 +69,9 @@ public class PageHandler : MonoBehaviour
     /// Numbers wrap around. Left from page 1 gives 0, which shows page 4. Right from page 4 gives
     /// 5, which hits the default and shows page 1.
     /// </summary>
-    private void setPageActive(int pNumer)
+    private void setPageActive(int pageNumber)
     {
-        switch (pNumer)
+        switch (pageNumber)
         {
             case 0:
                 Page1.SetActive(false);

@@ -18,7 +18,7 @@ public class PowerUps : MonoBehaviour
         // This listener fires on every tap before the name checks, so empty slots and refused taps
         // also report the current Power User count; the counter itself only rises after a power-up
         // is actually used.
-        if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
         {
             AchievementManager.achievementListener("Power User",
                 AchievementsData.powerUserAchievementCounter);
@@ -45,20 +45,20 @@ public class PowerUps : MonoBehaviour
             slow(param);
             clicked.gameObject.SetActive(false);
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Slow_Mo_Whizz_05)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Slow_Mo_Whizz_05)
             {
                 AchievementsData.slowMoWhizzAchievementCounter++;
                 AchievementManager.achievementListener("Slow Mo Whizz",
                     AchievementsData.slowMoWhizzAchievementCounter);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -80,7 +80,7 @@ public class PowerUps : MonoBehaviour
             var param = getPowerUpParam(MainMenu.GetBarDisplay(), "bomb");
             bomb(param);
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Pacifist_25)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Pacifist_25)
             {
                 // Using a bomb resets the Pacifist run, so its running score starts again from
                 // zero.
@@ -88,19 +88,19 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.pacifistTempScore = 0;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Der_Bomber_00)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Der_Bomber_00)
             {
                 AchievementsData.derBomberAchievementCounter++;
                 AchievementManager.achievementListener("Der Bomber",
                     AchievementsData.derBomberAchievementCounter);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && AchievementsData.isComboMasterAchievementTimerActive)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -118,19 +118,19 @@ public class PowerUps : MonoBehaviour
             clicked.gameObject.SetActive(false);
 
             // Narrow Escape requires the bar fill to be at 0.1 or less when boost is used.
-            if (MainMenu.isAgaistTheClockMode && ((1 - MainMenu.GetBarDisplay()) <= 0.1f) && !AchievementsData.is_achievements_Narrow_Escape_08)
+            if (MainMenu.isAgainstTheClockMode && ((1 - MainMenu.GetBarDisplay()) <= 0.1f) && !AchievementsData.is_achievements_Narrow_Escape_08)
             {
                 AchievementManager.achievementListener("Narrow Escape",
                 1);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -141,7 +141,7 @@ public class PowerUps : MonoBehaviour
         }
         else if (clicked.transform.name == "PowerUpMulti")
         {
-            if (MainMenu.isMuliplierActive || MainMenu.isEmergencyMode)
+            if (MainMenu.isMultiplierActive || MainMenu.isEmergencyMode)
                 return;
 
             DrawTexure.instanceDrawTexure.audioCtrl.playMultiplayerSound();
@@ -153,7 +153,7 @@ public class PowerUps : MonoBehaviour
 
             multiplier();
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Double_Up_04)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Double_Up_04)
             {
                 AchievementsData.doubleUpAchievementCounter++;
 
@@ -161,7 +161,7 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.doubleUpAchievementCounter);
             }
 
-            if (MainMenu.isOverclockActive && MainMenu.isAgaistTheClockMode &&
+            if (MainMenu.isOverclockActive && MainMenu.isAgainstTheClockMode &&
                 !AchievementsData.is_achievements_High_Margins_23)
             {
 
@@ -171,13 +171,13 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.highMarginsAchievementCounter);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -198,7 +198,7 @@ public class PowerUps : MonoBehaviour
             // Set after the lock timer starts; this flag is kept separate from isLockActive.
             MainMenu.isLockUsed = true;
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Locksmith_09)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Locksmith_09)
             {
                 AchievementsData.locksmithAchievementCounter++;
 
@@ -206,19 +206,19 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.locksmithAchievementCounter); 
             }
 
-            if (MainMenu.isAgaistTheClockMode && ((1 - MainMenu.GetBarDisplay()) <= 0.1f) && !AchievementsData.is_achievements_Last_Stand_07)
+            if (MainMenu.isAgainstTheClockMode && ((1 - MainMenu.GetBarDisplay()) <= 0.1f) && !AchievementsData.is_achievements_Last_Stand_07)
             {
                 AchievementManager.achievementListener("Last Stand",
                 1);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -236,27 +236,27 @@ public class PowerUps : MonoBehaviour
             clicked.gameObject.SetActive(false);
             var param = getPowerUpParam(MainMenu.GetBarDisplay(), "paint");
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Paint_Job_01)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Paint_Job_01)
             {
                 // Paint Job is passed the number of blocks paint will try to convert, not how many
                 // it actually painted.
                 AchievementManager.achievementListener("Paint Job", param);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_High_Yield_18)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_High_Yield_18)
             {
                 // Opens a two-second window; a Get used while the window is open counts toward
                 // High Yield.
-                TimeUtils.startArchivementCoroutine(2, "highYieldAchievement");
+                TimeUtils.startAchievementCoroutine(2, "highYieldAchievement");
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -277,7 +277,7 @@ public class PowerUps : MonoBehaviour
 
             clicked.gameObject.SetActive(false);
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Vacuum_Cleaner_03)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Vacuum_Cleaner_03)
             {
                 AchievementsData.vacuumCleanerAchievementCounter++;
 
@@ -285,7 +285,7 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.vacuumCleanerAchievementCounter);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_High_Yield_18
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_High_Yield_18
                 && AchievementsData.isHighYieldAchievementTimerActive)
             {
 
@@ -295,19 +295,19 @@ public class PowerUps : MonoBehaviour
                 AchievementsData.paintGetComboCounter);
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && AchievementsData.isComboMasterAchievementTimerActive)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && AchievementsData.isComboMasterAchievementTimerActive)
             {  
 
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Tap_Dancer_12)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Dancer_12)
             {
 
                 AchievementsData.isTapDancerAchievementGetUsed = true;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -329,13 +329,13 @@ public class PowerUps : MonoBehaviour
 
             clicked.gameObject.SetActive(false);
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13
                 && AchievementsData.isComboMasterAchievementTimerActive)
             {
                 AchievementsData.comboMasterAchievementCounter++;
             }
 
-            if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Power_User_17)
+            if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Power_User_17)
             {
                 AchievementsData.powerUserAchievementCounter++;
             }
@@ -449,7 +449,7 @@ public class PowerUps : MonoBehaviour
         // Accumulates with each use, with no upper limit here.
         MainMenu.boost += 0.3f;
 
-        if (MainMenu.isAgaistTheClockMode)
+        if (MainMenu.isAgainstTheClockMode)
         {
             MainMenu.timeAgainstTheClock += 2;
 
@@ -487,7 +487,7 @@ public class PowerUps : MonoBehaviour
 
     public static void multiplier()
     {
-        TimeUtils.startCoroutine(8, "isMuliplierActive");
+        TimeUtils.startCoroutine(8, "isMultiplierActive");
     }
 
     public static void overclock()
@@ -524,7 +524,7 @@ public class PowerUps : MonoBehaviour
         }
         else if (methodName.Equals("slow"))
         {
-            if (MainMenu.isAgaistTheClockMode)
+            if (MainMenu.isAgainstTheClockMode)
             {
                 if (MainMenu.isOverclockActive)
                     value = 9;
@@ -562,7 +562,7 @@ public class PowerUps : MonoBehaviour
         }
         else if (methodName.Equals("lock") && !MainMenu.isOverclockActive)
         {
-            if (MainMenu.isAgaistTheClockMode)
+            if (MainMenu.isAgainstTheClockMode)
             {
                 if ((1 - barDisplayLevel) > 0.8f)
                     value = 5;
@@ -635,7 +635,7 @@ public class PowerUps : MonoBehaviour
                 mySpriteRenderer.sprite = DrawTexure.instanceDrawTexure.sprites[5];
                 myBoxCollider2D.enabled = true;
                 gameObject.SetActive(true);
-                if (MainMenu.isMuliplierActive || MainMenu.isEmergencyMode)
+                if (MainMenu.isMultiplierActive || MainMenu.isEmergencyMode)
                     disableImage();
                 else
                     enableImage();

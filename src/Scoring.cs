@@ -14,7 +14,7 @@ public class Scoring
     public static float speed = 2f;
     public static float speedBeforeSlow = 0f;
 
-    public static bool speepChanged = false;
+    public static bool speedChanged = false;
 
     public static float boostSpeed = 0.05f;
     public static bool boostSpeedChanged = false;
@@ -35,7 +35,7 @@ public class Scoring
 
         level = 1;
         // Timed mode starts at the speed chosen in the menu; other modes always start at 2.
-        if (MainMenu.isAgaistTheClockMode)
+        if (MainMenu.isAgainstTheClockMode)
         {
             speed = MainMenu.startSpeed;
         }
@@ -44,7 +44,7 @@ public class Scoring
             speed = 2f;
         }
         speedBeforeSlow = 0f;
-        speepChanged = false;
+        speedChanged = false;
 
 
         boostSpeedChanged = false;
@@ -77,7 +77,7 @@ public class Scoring
         float multiplier = 1.0f;
 
         //multipliers
-        if (MainMenu.isMuliplierActive)
+        if (MainMenu.isMultiplierActive)
         {
             multiplier = 2.0f;
         }
@@ -160,7 +160,7 @@ public class Scoring
                 DrawTexure.instanceDrawTexure.audioCtrl.playLevelUpSound();
             }
 
-            if (MainMenu.isAgaistTheClockMode)
+            if (MainMenu.isAgainstTheClockMode)
             {
                 MainMenu.timeAgainstTheClock += 5;
                 DrawTexure.ShowFlyingNumbers(5);
@@ -185,11 +185,11 @@ public class Scoring
             {
                 if (MainMenu.isSlowActive)
                 {
-                    Scoring.speepChanged = false;
+                    Scoring.speedChanged = false;
                 }
                 else
                 {
-                    Scoring.speepChanged = true;
+                    Scoring.speedChanged = true;
                 }
             }
         }
@@ -239,24 +239,24 @@ public class Scoring
            MainMenu.timeBeforePause = Time.timeSinceLevelLoad;
        }
        //Artful Dodger check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Artful_Dodger_19)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Artful_Dodger_19)
        {
            AchievementManager.achievementListener("Artful Dodger", Scoring.score);
        }
        //Blockbuster check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Blockbuster_20 && !AchievementsData.isBlockbusterAchievementTimerActive)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Blockbuster_20 && !AchievementsData.isBlockbusterAchievementTimerActive)
        {
-           TimeUtils.startArchivementCoroutine(4f, "blockbusterAchievement");
+           TimeUtils.startAchievementCoroutine(4f, "blockbusterAchievement");
        }
        //Combo Master check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && !AchievementsData.isComboMasterAchievementTimerActive)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && !AchievementsData.isComboMasterAchievementTimerActive)
        {
            AchievementsData.comboMasterTempScore = Scoring.score;
-           TimeUtils.startArchivementCoroutine(5f, "comboMasterAchievement");
+           TimeUtils.startAchievementCoroutine(5f, "comboMasterAchievement");
        }
      
        //Tap Dancer check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Tap_Dancer_12)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Dancer_12)
        {
            // Points count toward Tap Dancer only when neither swipe nor get was used. Using either
            // resets the counter and clears both flags, and that award's points are not counted.
@@ -279,27 +279,27 @@ public class Scoring
        }
 
        //Blaze Of Glory check
-       if (AchievementsData.isAfterEmergencyMode && MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Blaze_Of_Glory_15)
+       if (AchievementsData.isAfterEmergencyMode && MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Blaze_Of_Glory_15)
        {
            AchievementsData.blazeofGloryAchievementCounter += numberOfBlocks;
            AchievementManager.achievementListener("Blaze Of Glory", AchievementsData.blazeofGloryAchievementCounter);
        }
 
        //Blox Ninja check 
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Blox_Ninja_14)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Blox_Ninja_14)
        {
            AchievementsData.bloxNinjaAchievementCounter += numberOfBlocks;
            AchievementManager.achievementListener("Blox Ninja", AchievementsData.bloxNinjaAchievementCounter);
        }
 
        //Big League Player check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Big_League_Player_26)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Big_League_Player_26)
        {
            AchievementManager.achievementListener("Big League Player", Scoring.score);
        }
 
        //Rollercoaster check 
-       if (Scoring.speed >= 4f && MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Rollercoaster_24)
+       if (Scoring.speed >= 4f && MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Rollercoaster_24)
        {
            // Zero means no baseline yet. The first score at speed 4 or higher becomes the fixed
            // value passed on each later call.
@@ -311,19 +311,19 @@ public class Scoring
        }
 
        //MiddleClass Hero check 
-       if (MainMenu.isAgaistTheClockMode && (1 - MainMenu.GetBarDisplay() >= 0.4f && 1 - MainMenu.GetBarDisplay() < 0.8f && !AchievementsData.is_achievements_Middle_Class_Hero_06))
+       if (MainMenu.isAgainstTheClockMode && (1 - MainMenu.GetBarDisplay() >= 0.4f && 1 - MainMenu.GetBarDisplay() < 0.8f && !AchievementsData.is_achievements_Middle_Class_Hero_06))
        {
            AchievementsData.middleClassHeroAchievementCounter += numberOfBlocks;
            AchievementManager.achievementListener("Middle Class Hero", AchievementsData.middleClassHeroAchievementCounter);
        }
        //Underachiver check 
-       if (MainMenu.isAgaistTheClockMode && 1 - MainMenu.GetBarDisplay() < 0.4f && !AchievementsData.is_achievements_Underachiever_11)
+       if (MainMenu.isAgainstTheClockMode && 1 - MainMenu.GetBarDisplay() < 0.4f && !AchievementsData.is_achievements_Underachiever_11)
        {
            AchievementsData.underachieverAchievementCounter += numberOfBlocks;
            AchievementManager.achievementListener("Underachiever", AchievementsData.underachieverAchievementCounter);
        }
        //Virtuoso check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Virtuoso_28)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Virtuoso_28)
        {
            // A missed friendly block resets the baseline, so the next clean award records a new
            // one. Pacifist below handles bomb use the same way.
@@ -342,7 +342,7 @@ public class Scoring
            }
        }
        //Pacifist check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Pacifist_25)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Pacifist_25)
        {
            if (!AchievementsData.isBombUsed)
            {
@@ -359,7 +359,7 @@ public class Scoring
            }
        }
        //Club 100K check
-       if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Club_100K_29)
+       if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Club_100K_29)
        {
            AchievementManager.achievementListener("Club 100K", Scoring.score);
        }

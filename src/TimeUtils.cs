@@ -19,11 +19,11 @@ public class TimeUtils : MonoBehaviour
 	}
 
 	public static void startCoroutineWarings(GameObject warn) {
-		instance.StartCoroutine(instance.ShowWariningAnimation(warn));
+		instance.StartCoroutine(instance.ShowWarningAnimation(warn));
 	}
 	
 	public static void startCoroutineAdditionalSeconds(GameObject additionalSeconds) {
-		instance.StartCoroutine(instance.ShowWAdditionalSecondsAnimation(additionalSeconds));
+		instance.StartCoroutine(instance.ShowAdditionalSecondsAnimation(additionalSeconds));
 	}
 	
 	public static void startCoroutineShowingPoint(GameObject points, float seconds) {
@@ -31,11 +31,11 @@ public class TimeUtils : MonoBehaviour
 	}
 	
 	public static void startCoroutine(float time, string paramName) {
-        instance.StartCoroutine(instance.WaitAndDeactive(time, paramName));
+        instance.StartCoroutine(instance.WaitAndDeactivate(time, paramName));
     }
 
-	public static void startArchivementCoroutine(float time, string paramName) {
-        instance.StartCoroutine(instance.WaitAndDeactiveArchivement(time, paramName));
+	public static void startAchievementCoroutine(float time, string paramName) {
+        instance.StartCoroutine(instance.WaitAndDeactivateAchievement(time, paramName));
     }
 	
 	public static void startMessageCoroutine(string message) {
@@ -56,12 +56,12 @@ public class TimeUtils : MonoBehaviour
 
 	}
 
-	IEnumerator ShowWariningAnimation(GameObject warn) {
+	IEnumerator ShowWarningAnimation(GameObject warn) {
 		yield return new WaitForSeconds(0.5f);
 		Destroy(warn);
 	}
 	
-	IEnumerator ShowWAdditionalSecondsAnimation(GameObject additionalSeconds) {
+	IEnumerator ShowAdditionalSecondsAnimation(GameObject additionalSeconds) {
 		yield return new WaitForSeconds(2);
 		Destroy(additionalSeconds);
 	}
@@ -89,7 +89,7 @@ public class TimeUtils : MonoBehaviour
 			// no countdown shown.
 			for(int a=0; a < MainMenu.powerUpStarted.Length; a++) {	
 				if( !MainMenu.powerUpStarted[a].gameObject.activeSelf ) {
-					if(paramName.Equals("isMuliplierActive")) {
+					if(paramName.Equals("isMultiplierActive")) {
 						MainMenu.powerUpStarted[a].foreground.sprite = DrawTexure.instanceDrawTexure.sprites[5];
 						MainMenu.powerUpStarted[a].background.sprite = DrawTexure.instanceDrawTexure.sprites[13];
 						MainMenu.powerUpStarted[a].gameObject.SetActive(true);
@@ -200,7 +200,7 @@ public class TimeUtils : MonoBehaviour
     
     }
 
-	IEnumerator ActivateforSecondsArchivements(float timeActive, string paramName) 
+	IEnumerator ActivateforSecondsAchievements(float timeActive, string paramName) 
     {
 
         float activeEndTime = Time.timeSinceLevelLoad + timeActive;
@@ -250,7 +250,7 @@ public class TimeUtils : MonoBehaviour
     }
 
 	
-	private IEnumerator WaitAndDeactive(float timeActive, string paramName)
+	private IEnumerator WaitAndDeactivate(float timeActive, string paramName)
     {
     	//set param true
 		setBoolParam(paramName, true);
@@ -272,12 +272,12 @@ public class TimeUtils : MonoBehaviour
 		setBoolParam(paramName, false);
     }
 
-	private IEnumerator WaitAndDeactiveArchivement(float timeActive, string paramName)
+	private IEnumerator WaitAndDeactivateAchievement(float timeActive, string paramName)
     {
     	//set param true
 		setBoolParam(paramName, true);
 		beforeCoroutine(paramName);
-		yield return StartCoroutine(ActivateforSecondsArchivements(timeActive, paramName));
+		yield return StartCoroutine(ActivateforSecondsAchievements(timeActive, paramName));
 		
 		afterCoroutine(paramName);
 		
@@ -286,8 +286,8 @@ public class TimeUtils : MonoBehaviour
 	
 	public void setBoolParam(string paramName, bool isActive) {
 		
-        if(paramName.Equals("isMuliplierActive")) {
-        	MainMenu.isMuliplierActive = isActive;
+        if(paramName.Equals("isMultiplierActive")) {
+        	MainMenu.isMultiplierActive = isActive;
 		}else if(paramName.Equals("isLockActive")) {
 			MainMenu.isLockActive = isActive;
 		}else if(paramName.Equals("isOverclockActive")) {
@@ -328,7 +328,7 @@ public class TimeUtils : MonoBehaviour
 		}else if(coroutineName.Equals("isSlowActive")) {
 			// Both change flags are set on start and end of slow so the speeds are recomputed each
 			// time.
-			Scoring.speepChanged = true;
+			Scoring.speedChanged = true;
 			Scoring.boostSpeedChanged = true;
 			
 			for(int a=0; a<SpawnerPowerUps.spawnersPowerUp.Length; a++) {
@@ -396,7 +396,7 @@ public class TimeUtils : MonoBehaviour
 			// The timer starts from the current score, so the counter holds the score at its
 			// start.
 			AchievementsData.blockbusterAchievementCounter = Scoring.score;
-		}else if(coroutineName.Equals("isMuliplierActive")) {
+		}else if(coroutineName.Equals("isMultiplierActive")) {
 			
 			for(int a=0; a<SpawnerPowerUps.spawnersPowerUp.Length; a++) {
 				
@@ -438,7 +438,7 @@ public class TimeUtils : MonoBehaviour
 			 	}
 			}
 		}else if(coroutineName.Equals("isSlowActive")) {
-			Scoring.speepChanged = true;
+			Scoring.speedChanged = true;
 			Scoring.boostSpeedChanged = true;
 			
 			if(!MainMenu.isEmergencyMode) {
@@ -468,7 +468,7 @@ public class TimeUtils : MonoBehaviour
 			 	}
 		 	}
 			
-		 	if(!MainMenu.isGameOver && MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Over_The_Top_10) {
+		 	if(!MainMenu.isGameOver && MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Over_The_Top_10) {
 				AchievementsData.overTheTopAchievementCounter += 1;
 				AchievementManager.achievementListener("Over The Top", AchievementsData.overTheTopAchievementCounter);
 			}
@@ -504,7 +504,7 @@ public class TimeUtils : MonoBehaviour
 				 	AchievementManager.achievementListener("Against The Odds", AchievementsData.againstTheOddsAchievementCounter);
 				}
 			}
-		}else if(coroutineName.Equals("isMuliplierActive")) {
+		}else if(coroutineName.Equals("isMultiplierActive")) {
 			
 			if(!MainMenu.isEmergencyMode) {
 				
@@ -533,7 +533,7 @@ public class TimeUtils : MonoBehaviour
 
 		}else if(coroutineName.Equals("tapoutAchievement")) {
 			
-			if (MainMenu.isAgaistTheClockMode
+			if (MainMenu.isAgainstTheClockMode
 				&& !AchievementsData.is_achievements_Tap_Out_02
 				) {
 				// The current warning count is reported as the value for this achievement.
@@ -541,7 +541,7 @@ public class TimeUtils : MonoBehaviour
 			}
 		}else if(coroutineName.Equals("comboMasterAchievement")) {
 			
-			if (MainMenu.isAgaistTheClockMode && !AchievementsData.is_achievements_Combo_Master_13) {
+			if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13) {
 				AchievementManager.achievementListener("Combo Master", AchievementsData.comboMasterTempScore);
 			}
 		}

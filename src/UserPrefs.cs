@@ -72,7 +72,7 @@ public class UserPrefs : MonoBehaviour
 	public static int getHighScore () {
 		int currentMode = 0;
 
-		if (MainMenu.isAgaistTheClockMode)
+		if (MainMenu.isAgainstTheClockMode)
 			currentMode = 2;
 		switch (currentMode) {
 		case 1:
@@ -102,7 +102,7 @@ public class UserPrefs : MonoBehaviour
 		bool newRecord = false;
 
 		int currentMode = 0;
-		if (MainMenu.isAgaistTheClockMode)
+		if (MainMenu.isAgainstTheClockMode)
 			currentMode = 2;
 		
 		switch (currentMode) {

@@ -50,9 +50,9 @@ public class GameRuleTests
         Assert.Equal(10, Points(0.7f));
         Assert.Equal(20, Points(0.5f));
         Assert.Equal(30, Points(0.1f));
-        MainMenu.isMuliplierActive = true;
+        MainMenu.isMultiplierActive = true;
         Assert.Equal(40, Points(0.5f));
-        MainMenu.isMuliplierActive = false;
+        MainMenu.isMultiplierActive = false;
         MainMenu.isEmergencyMode = true;
         Assert.Equal(5, Points(0.7f));
         MainMenu.isEmergencyMode = false;
@@ -74,7 +74,7 @@ public class GameRuleTests
         Scoring.levelUp();
         Assert.Equal(2, Scoring.level);
         Assert.Equal(clock + 5, MainMenu.timeAgainstTheClock);
-        Assert.True(Scoring.speepChanged);
+        Assert.True(Scoring.speedChanged);
         Assert.True(Scoring.boostSpeedChanged);
 
         Scoring.count = 99;

@@ -172,14 +172,14 @@ public class PowerUpTests
 
         Collect(run, Multi);
         run.Do("tap PowerUpMulti");
-        Assert.True(MainMenu.isMuliplierActive);
+        Assert.True(MainMenu.isMultiplierActive);
         Board.Bar(0.7f);
         int score = Scoring.score;
         run.Tap(Board.Cell("BlockBlue"));
         Assert.Equal(score + 20, Scoring.score);
         Board.Bar(0.3f);
         Host.Seconds(8);
-        Assert.False(MainMenu.isMuliplierActive);
+        Assert.False(MainMenu.isMultiplierActive);
 
         Collect(run, OverClock);
         Board.Bar(0.5f);
@@ -248,7 +248,7 @@ public class PowerUpTests
     public void ThePowerParametersFollowTheBarTheModeAndOverClock()
     {
         MainMenu.isOverclockActive = false;
-        MainMenu.isAgaistTheClockMode = true;
+        MainMenu.isAgainstTheClockMode = true;
         float[] bars = { 0.1f, 0.5f, 0.7f };
         int[] Bands(string power) => bars.Select(b => PowerUps.getPowerUpParam(b, power)).ToArray();
 
@@ -256,7 +256,7 @@ public class PowerUpTests
         Assert.Equal(new[] { 6, 4, 2 }, Bands("bomb"));
         Assert.Equal(new[] { 5, 4, 3 }, Bands("lock"));
         Assert.Equal(new[] { 8, 6, 4 }, Bands("paint"));
-        MainMenu.isAgaistTheClockMode = false;
+        MainMenu.isAgainstTheClockMode = false;
         Assert.Equal(new[] { 12, 9, 6 }, Bands("slow"));
         Assert.Equal(new[] { 9, 7, 5 }, Bands("lock"));
         MainMenu.isOverclockActive = true;
@@ -264,7 +264,7 @@ public class PowerUpTests
         Assert.Equal(new[] { 8, 8, 8 }, Bands("bomb"));
         Assert.Equal(new[] { 10, 10, 10 }, Bands("paint"));
         Assert.Equal(new[] { 0, 0, 0 }, Bands("lock"));
-        MainMenu.isAgaistTheClockMode = true;
+        MainMenu.isAgainstTheClockMode = true;
         Assert.Equal(new[] { 9, 9, 9 }, Bands("slow"));
         MainMenu.isOverclockActive = false;
     }
@@ -277,6 +277,6 @@ public class PowerUpTests
 
         Assert.False(Slot(0).isUsed);
         Assert.DoesNotContain("sound:", run.Output.Replace("sound: music", "").Replace("sound: game music", "").Replace("sound: tapSound", ""));
-        Assert.False(MainMenu.isSlowActive || MainMenu.isBombActive || MainMenu.isLockActive || MainMenu.isMuliplierActive || MainMenu.isOverclockActive);
+        Assert.False(MainMenu.isSlowActive || MainMenu.isBombActive || MainMenu.isLockActive || MainMenu.isMultiplierActive || MainMenu.isOverclockActive);
     }
 }
