@@ -4,7 +4,7 @@ public class BoostMeter : MonoBehaviour {
 	public GameObject boost;
 	public GameObject boostEmpty;
 	
-	Color[] Data;
+	Color[] pixels;
 	Color color;
 	int width;
 	int height;
@@ -26,7 +26,7 @@ public class BoostMeter : MonoBehaviour {
 	public void Start() {
 		// Pixels are read from boostImage but indexed with the sprite texture size, so both
 		// textures must match in size.
-		Data = boostImage.GetPixels ();
+		pixels = boostImage.GetPixels ();
 		width = myImage.sprite.texture.width;
 		height = myImage.sprite.texture.height;
 	}
@@ -45,7 +45,7 @@ public class BoostMeter : MonoBehaviour {
 			}
 			// Takes the colour from the middle of the top row, as GetPixels rows run bottom to
 			// top.
-			color = Data[height * width - width / 2];
+			color = pixels[height * width - width / 2];
 			myImageEmpty.color = color;
 			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y, 
@@ -56,7 +56,7 @@ public class BoostMeter : MonoBehaviour {
 			
 		}else if(1f - MainMenu.GetBarDisplay() <= 0f){
 			// Bar at 1 or more: colour from the middle of the bottom row.
-			color = Data[width / 2];
+			color = pixels[width / 2];
 			myImageEmpty.color = color;
 			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y * (1f - MainMenu.GetBarDisplay()), 
@@ -68,7 +68,7 @@ public class BoostMeter : MonoBehaviour {
 		}else{
 			// Picks the first pixel of the row at the empty fraction, e.g. 0.25 empty on a 100x100
 			// texture reads index 2500.
-			color = Data[(int)(height * (1f - MainMenu.GetBarDisplay()) * width)];
+			color = pixels[(int)(height * (1f - MainMenu.GetBarDisplay()) * width)];
 			myImageEmpty.color = color;
 			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y * (1f - MainMenu.GetBarDisplay()), 

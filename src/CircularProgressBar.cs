@@ -62,20 +62,20 @@ public class CircularProgressBar : MonoBehaviour {
 
         float rate = 1.0f / time;
 
-        float i = 1.0f;
-        while (i > 0) {
+        float fill = 1.0f;
+        while (fill > 0) {
 
-            // Forcing i to 0 ends the loop after this frame, so the ring hides on the next one.
+            // Forcing fill to 0 ends the loop after this frame, so the ring hides on the next one.
             if (MainMenu.isGameOver || MainMenu.isEmergencyMode) {
-                i = 0;
+                fill = 0;
             }
 
-            // While the tips window is open, i stays the same, which pauses the ring.
+            // While the tips window is open, fill stays the same, which pauses the ring.
             if (MainMenu.showTipsWindowPowerUp == false) {
-                i -= Time.deltaTime * rate;
+                fill -= Time.deltaTime * rate;
                 time -= Time.deltaTime;                
 
-                foreground.fillAmount = i;                
+                foreground.fillAmount = fill;                
             }            
 
             yield return 0;

@@ -5,7 +5,7 @@ public class GameOverColorController : MonoBehaviour
 {
     private float t;
     private Image myImage;
-    private float time = 0.3f;
+    private float fadeDuration = 0.3f;
     private Color32 colorLevel1 = new Color32(0, 0, 30, 0);
     private Color32 colorLevel2 = new Color32(0, 0, 30, 204);
 
@@ -27,8 +27,8 @@ public class GameOverColorController : MonoBehaviour
             myImage.color = Color.Lerp(colorLevel1, colorLevel2, t);
             if(t < 1)
             {
-                // With time 0.3, t reaches 1 after 0.3 seconds.
-                t += Time.deltaTime / time;
+                // With fadeDuration 0.3, t reaches 1 after 0.3 seconds.
+                t += Time.deltaTime / fadeDuration;
             }
             
         }

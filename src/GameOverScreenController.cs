@@ -22,12 +22,12 @@ public class GameOverScreenController : MonoBehaviour {
 	void Update () {
 		// hasStart is never reset, so the record effect plays once per object lifetime.
 		if (!hasStart && isNewRecord && gameObject.activeSelf) {
-			StartCoroutine(WaitAndDeactivate());
+			StartCoroutine(ShowRecordAfterDelay());
 			hasStart = true;
 		}
 	}
 
-	IEnumerator WaitAndDeactivate()
+	IEnumerator ShowRecordAfterDelay()
 	{
 
 		var activeEndTime = Time.timeSinceLevelLoad + 0.5f;

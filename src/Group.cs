@@ -35,9 +35,9 @@ public class Group : MonoBehaviour
     void Start()
     {
         putBlockInArray(this);
-        int[] current = GenerateBlockRandom();
-        int i = UnityEngine.Random.Range(current[0], current[1] + 1);
-        setBlockProperties(i);
+        int[] typeRange = GenerateBlockRandom();
+        int blockType = UnityEngine.Random.Range(typeRange[0], typeRange[1] + 1);
+        setBlockProperties(blockType);
     }
 
     void Update()
@@ -170,13 +170,13 @@ public class Group : MonoBehaviour
 	 * 2 - red
 	 * 3 - power
 	 * */
-    public Group setBlockProperties(int i) 
+    public Group setBlockProperties(int blockType) 
 	{
 		// Type codes: 0 neutral, 1 blue, 2 red, 3 slow, 4 bomb, 5 boost, 6 multi, 7 lock, 8 paint,
 		// 9 get, 10 overclock. The GameObject name is the type that OnBlockPressed and
 		// isValidGridPos test, so names and codes must stay in step. The name check skips the work
 		// when the type is unchanged. Values outside 0..10 change nothing.
-		switch (i) {
+		switch (blockType) {
 		case 0:
 			if (name != "BlockNeutral") {
 				name = "BlockNeutral";	
@@ -310,26 +310,26 @@ public class Group : MonoBehaviour
     //sorts the power ups by slot index
     PowerUps[] sort(List<PowerUps> unsortedObjects)
     {
-        List<PowerUps> SortedObjects = new List<PowerUps>();
+        List<PowerUps> sortedObjects = new List<PowerUps>();
         bool objIsAdded;
 
         for (int i = 0; i < unsortedObjects.Count; i++)
         {
             objIsAdded = false;
-            for (int j = 0; j < SortedObjects.Count; j++)
+            for (int j = 0; j < sortedObjects.Count; j++)
             {
-                if (unsortedObjects[i].slot.CompareTo(SortedObjects[j].slot) < 0)
+                if (unsortedObjects[i].slot.CompareTo(sortedObjects[j].slot) < 0)
                 {
-                    SortedObjects.Insert(j, unsortedObjects[i]);
+                    sortedObjects.Insert(j, unsortedObjects[i]);
                     objIsAdded = true;
                     break;
                 }
             }
             if (!objIsAdded)
-                SortedObjects.Add(unsortedObjects[i]);
+                sortedObjects.Add(unsortedObjects[i]);
         }
 
-        return SortedObjects.ToArray();
+        return sortedObjects.ToArray();
     }
 
     /// <summary>
@@ -340,31 +340,31 @@ public class Group : MonoBehaviour
     /// </summary>
     private int FindEmptySlotAndUseIt()
     {
-        var isEmptySlot0 = GameObject.FindGameObjectWithTag("EmptySlot0").GetComponent<PowerUps>();
-        if (!isEmptySlot0.isUsed)
+        var slot0 = GameObject.FindGameObjectWithTag("EmptySlot0").GetComponent<PowerUps>();
+        if (!slot0.isUsed)
         {
-            isEmptySlot0.isUsed = true;
+            slot0.isUsed = true;
             return 0;
         }
 
-        var isEmptySlot1 = GameObject.FindGameObjectWithTag("EmptySlot1").GetComponent<PowerUps>();
-        if (!isEmptySlot1.isUsed)
+        var slot1 = GameObject.FindGameObjectWithTag("EmptySlot1").GetComponent<PowerUps>();
+        if (!slot1.isUsed)
         {
-            isEmptySlot1.isUsed = true;
+            slot1.isUsed = true;
             return 1;
         }
 
-        var isEmptySlot2 = GameObject.FindGameObjectWithTag("EmptySlot2").GetComponent<PowerUps>();
-        if (!isEmptySlot2.isUsed)
+        var slot2 = GameObject.FindGameObjectWithTag("EmptySlot2").GetComponent<PowerUps>();
+        if (!slot2.isUsed)
         {
-            isEmptySlot2.isUsed = true;
+            slot2.isUsed = true;
             return 2;
         }
 
-        var isEmptySlot3 = GameObject.FindGameObjectWithTag("EmptySlot3").GetComponent<PowerUps>();
-        if (!isEmptySlot3.isUsed)
+        var slot3 = GameObject.FindGameObjectWithTag("EmptySlot3").GetComponent<PowerUps>();
+        if (!slot3.isUsed)
         {
-            isEmptySlot3.isUsed = true;
+            slot3.isUsed = true;
             return 3;
         }
 
@@ -403,13 +403,13 @@ public class Group : MonoBehaviour
             // Every power branch follows the same pattern. If a slot is free, it animates the
             // power into that slot, empties the cell, and may show that power's first-time tip. If
             // all slots are full, it shows tip 15 once and plays the censor sound after that.
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
                 // The first argument is the power id (slow 1 … overclock 8), which is the block
                 // code minus 2. The cell's world position is where the animation starts.
-                SpawnerPowerUps.replacePowerUpAnimated(1, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(1, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(7))
@@ -470,11 +470,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(2, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(2, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(8))
@@ -528,11 +528,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(3, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(3, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(9))
@@ -586,11 +586,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(4, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(4, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(10))
@@ -644,11 +644,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(5, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(5, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(11))
@@ -702,11 +702,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(6, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(6, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(12))
@@ -760,11 +760,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(7, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(7, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(13))
@@ -818,11 +818,11 @@ public class Group : MonoBehaviour
                 UserPrefs.skipTip(3);
             }
 
-            var index = FindEmptySlotAndUseIt();
-            if (index != 5)
+            var slot = FindEmptySlotAndUseIt();
+            if (slot != 5)
             {
                 DrawTexure.instanceDrawTexure.audioCtrl.playTapPowerSound();
-                SpawnerPowerUps.replacePowerUpAnimated(8, index, clicked.myTransform.position);
+                SpawnerPowerUps.replacePowerUpAnimated(8, slot, clicked.myTransform.position);
                 neutralizeBlock(clicked);
 
                 if (UserPrefs.doShowTip(14))
@@ -995,31 +995,31 @@ public class Group : MonoBehaviour
     /// Turns the cell into an empty, untappable block. It is static so power effects can clear any
     /// cell. The bomb sound plays for each cleared cell while a bomb is active.
     /// </summary>
-    public static void neutralizeBlock(Group clickedGameObj) 
+    public static void neutralizeBlock(Group block) 
 	{
 		if (MainMenu.isBombActive) {
 			DrawTexure.instanceDrawTexure.audioCtrl.playBombSound ();
 		}
-		clickedGameObj.name = "BlockNeutral";
-		clickedGameObj.mySpriteRenderer.sprite = DrawTexure.instanceDrawTexure.sprites[6];
-		clickedGameObj.myBoxCollider2D.enabled = false;
+		block.name = "BlockNeutral";
+		block.mySpriteRenderer.sprite = DrawTexure.instanceDrawTexure.sprites[6];
+		block.myBoxCollider2D.enabled = false;
 	}
 
     /// <summary>
     /// Turns any cell into a tappable blue block with a collider the size of its sprite.
     /// </summary>
-    public static void paintBlock(Group clickedGameObj)
+    public static void paintBlock(Group block)
     {
         if (MainMenu.isBombActive)
         {
             DrawTexure.instanceDrawTexure.audioCtrl.playBombSound();
         }
-        clickedGameObj.name = "BlockBlue";
-        clickedGameObj.mySpriteRenderer.sprite = DrawTexure.instanceDrawTexure.sprites[0];
-        clickedGameObj.myBoxCollider2D.enabled = true;
-        if (clickedGameObj.myBoxCollider2D.size != clickedGameObj.mySpriteRenderer.size)
+        block.name = "BlockBlue";
+        block.mySpriteRenderer.sprite = DrawTexure.instanceDrawTexure.sprites[0];
+        block.myBoxCollider2D.enabled = true;
+        if (block.myBoxCollider2D.size != block.mySpriteRenderer.size)
         {
-            clickedGameObj.myBoxCollider2D.size = clickedGameObj.mySpriteRenderer.size;
+            block.myBoxCollider2D.size = block.mySpriteRenderer.size;
         }
     }
 
@@ -1156,11 +1156,11 @@ public class Group : MonoBehaviour
 	//Spawn something different at the bottom
 	public void spawnNext(Group block)
     {
-        int[] current = GenerateBlockRandom();
+        int[] typeRange = GenerateBlockRandom();
         // Random.Range with ints excludes the upper bound, hence the +1. The pair {3,10} gives one
         // of eight power types, and {2,2} always gives red.
-        int i = (int)UnityEngine.Random.Range(current[0], current[1] + 1);
-        block.setBlockProperties(i);
+        int blockType = (int)UnityEngine.Random.Range(typeRange[0], typeRange[1] + 1);
+        block.setBlockProperties(blockType);
         // The new height is 252 above the row below in the first column (blox[0..10]), whichever
         // column this block is in. Row 4 is placed at blox[5].y + 252, and row 10 wraps to
         // blox[0].

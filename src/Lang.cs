@@ -17,20 +17,20 @@ public class Lang {
 		// A "lang" text asset must exist under Resources. Each child of its root is a language
 		// whose children are named strings.
 		TextAsset LanguageXmlTxt = (TextAsset)Resources.Load("lang");
-		XmlDocument Lang = new XmlDocument();
+		XmlDocument xml = new XmlDocument();
 		// With no resolver, external resources referenced by the XML are not loaded.
-		Lang.XmlResolver = null;
-		Lang.LoadXml(LanguageXmlTxt.text);
+		xml.XmlResolver = null;
+		xml.LoadXml(LanguageXmlTxt.text);
         Strings = new Hashtable();
 		
-		XmlElement LanguageElement = (XmlElement)Lang.DocumentElement[language];
+		XmlElement LanguageElement = (XmlElement)xml.DocumentElement[language];
 		// For an unknown language the table stays empty, so every lookup logs an error and returns
 		// an empty string.
 		if (LanguageElement != null)
         {
 			// A repeated name attribute makes Hashtable.Add throw.
-			foreach (XmlElement String in LanguageElement)
-				Strings.Add(String.GetAttribute("name"), String.InnerText);
+			foreach (XmlElement entry in LanguageElement)
+				Strings.Add(entry.GetAttribute("name"), entry.InnerText);
 		}
 		else
 			Debug.LogError("The specified language does not exist: " + language);

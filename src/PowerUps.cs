@@ -587,11 +587,11 @@ public class PowerUps : MonoBehaviour
     }
 
     // Power Ups END
-    public PowerUps setPowerUpProperties(int i)
+    public PowerUps setPowerUpProperties(int powerUpType)
     {
         // Case 0 changes nothing and returns the object unchanged; indices outside 1 to 8 do the
         // same.
-        switch (i)
+        switch (powerUpType)
         {
             case 0:
                 break;

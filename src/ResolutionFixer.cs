@@ -15,10 +15,10 @@ public bool ChangeY;
  float ratiox;
  float ratioy;
 
-private float xdistance;
+private float distance;
 private float ydistance;
 
-private float newxdistance;
+private float newDistance;
 
 void Start ()
 {
@@ -34,11 +34,11 @@ ratioy = Screen.height * WorkingXorRatio;
 
    // The offset from the camera is scaled by the same factor, so the object keeps its relative
    // place on a wider or narrower screen.
-   xdistance = transform.position.x - Camera.main.transform.position.x;
-    newxdistance = xdistance * (ratiox / ratioy);
+   distance = transform.position.x - Camera.main.transform.position.x;
+    newDistance = distance * (ratiox / ratioy);
 
    Vector3 temp2 = transform.position;
-   temp2.x += newxdistance - xdistance;
+   temp2.x += newDistance - distance;
    transform.position = temp2;
   }
  
@@ -48,12 +48,11 @@ ratioy = Screen.height * WorkingXorRatio;
      temp.y = transform.localScale.y * ratioy / ratiox;
    transform.localScale = temp;
 
-   // The fields named x are reused here for the vertical axis.
-   xdistance = transform.position.y - Camera.main.transform.position.y;
-    newxdistance = xdistance * (ratioy / ratiox);
+   distance = transform.position.y - Camera.main.transform.position.y;
+    newDistance = distance * (ratioy / ratiox);
 
    Vector3 temp2 = transform.position;
-   temp2.y += newxdistance - xdistance;
+   temp2.y += newDistance - distance;
    transform.position = temp2;
   }
 }

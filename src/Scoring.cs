@@ -7,7 +7,7 @@ using UnityEngine;
 public class Scoring
 {
     public static int score = 0;
-    public static int deltaScore = 0;
+    public static int scoreBeforeAward = 0;
     public static int count = 0;
 
     public static int level = 1;
@@ -30,7 +30,7 @@ public class Scoring
 	public static void init()
 	{
         score = 0;
-        deltaScore = 0;
+        scoreBeforeAward = 0;
         count = 0;
 
         level = 1;
@@ -72,8 +72,8 @@ public class Scoring
     public static void inc(int numberOfBlocks, Vector3 position)
     {
         // Snapshot of the score before this award; the Tap Dancer check uses score minus
-        // deltaScore as the points just gained.
-        deltaScore = Scoring.score;
+        // scoreBeforeAward as the points just gained.
+        scoreBeforeAward = Scoring.score;
         float multiplier = 1.0f;
 
         //multipliers
@@ -262,7 +262,7 @@ public class Scoring
            // resets the counter and clears both flags, and that award's points are not counted.
            if (!AchievementsData.isTapDancerAchievementSwipeUsed && !AchievementsData.isTapDancerAchievementGetUsed)
            {
-               AchievementsData.tapDanceAchievementCounter += Scoring.score - Scoring.deltaScore;
+               AchievementsData.tapDanceAchievementCounter += Scoring.score - Scoring.scoreBeforeAward;
            }
            else
            {

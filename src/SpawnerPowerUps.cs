@@ -140,21 +140,21 @@ public class SpawnerPowerUps : MonoBehaviour {
             
             // Names that don't match keep slot 0. Every spawner starts with one type 0 power-up at
             // z 1.
-            int j = 0;
+            int slot = 0;
             if (myTransform.name == "SpawnerPowerUps0") {
-                j = 0;
+                slot = 0;
             }
             if (myTransform.name == "SpawnerPowerUps1") {
-                j = 1;
+                slot = 1;
             }
             if (myTransform.name == "SpawnerPowerUps2") {
-                j = 2;
+                slot = 2;
             }
             if (myTransform.name == "SpawnerPowerUps3") {
-                j = 3;
+                slot = 3;
             }
             
-            this.spawn(0, j, false, 1f);
+            this.spawn(0, slot, false, 1f);
             
         }
         

@@ -373,7 +373,7 @@ public class TimeUtils : MonoBehaviour
 			
 			MainMenu.showTrophy = false;
 			GameObject.Find("warn3").GetComponent<WarningsControler>().ChangeWarningImageToNotEmpty();
-			WarningsControler.blink = Time.timeSinceLevelLoad;
+			WarningsControler.blinkStartTime = Time.timeSinceLevelLoad;
 			MainMenu.deactivateAll();
 			Scoring.isFirst3rdWarning = false;
 			// The warning count is set to 2 here, one below the third warning whose image is shown
@@ -454,8 +454,8 @@ public class TimeUtils : MonoBehaviour
 			
 			// Same offset as the lock case, measured from beforeOverClock, so the bar does not
 			// jump when overclock ends.
-			float scoreAfterLock = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
-		 	float diffOverclock = scoreAfterLock - beforeOverClock;
+			float scoreAfterOverclock = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
+		 	float diffOverclock = scoreAfterOverclock - beforeOverClock;
 			MainMenu.boost += diffOverclock;
 			
 			// The lock sign stays hidden while a lock is still running, because overclock also hid

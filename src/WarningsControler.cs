@@ -11,7 +11,7 @@ public class WarningsControler : MonoBehaviour {
 	/// <summary>
 	/// Start time of the current blink cycle. It is static, so every warning marker shares it.
 	/// </summary>
-	public static float blink = 0;
+	public static float blinkStartTime = 0;
 	private float blinkBar;
 
 	public static void init() {
@@ -51,10 +51,10 @@ public class WarningsControler : MonoBehaviour {
 			// blinkBar rises from 0 to 1 over one second and then restarts. warn3 uses it as
 			// alpha, so it fades in again each second.
 			if (blinkBar >= 1) {
-				blink = Time.timeSinceLevelLoad;
-				blinkBar = Time.timeSinceLevelLoad - blink;
+				blinkStartTime = Time.timeSinceLevelLoad;
+				blinkBar = Time.timeSinceLevelLoad - blinkStartTime;
 			} else
-				blinkBar = Time.timeSinceLevelLoad - blink;
+				blinkBar = Time.timeSinceLevelLoad - blinkStartTime;
 			Blink ();
 		}
 	}
