@@ -320,8 +320,7 @@ public class AchievementsData : MonoBehaviour {
 		description.Add("Rollercoaster", string.Format ("Score {0:#,0} points at highest speed", 15000));
 		description.Add("Pacifist", string.Format ("Score {0:#,0} points without using Bomb Power", 10000));
 		description.Add("Big League Player", string.Format ("Score {0:#,0}+ points in a single game", 50000));
-		// The extra ToString on a string returns the same text.
-		description.Add("No Locked Doors", (string.Format ("Survive for {0:#,0} minutes without using Lock Power", 5)).ToString ());
+		description.Add("No Locked Doors", string.Format ("Survive for {0:#,0} minutes without using Lock Power", 5));
 		description.Add("Virtuoso", string.Format ("Score {0:#,0} points without missing a single Blue block", 5000));
 		description.Add("Club 100K", string.Format("Score {0:#,0} points in a single game", 100000));
 	}

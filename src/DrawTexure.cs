@@ -213,7 +213,7 @@ public class DrawTexure : MonoBehaviour
 	{
 		// One floating number for bonus or penalty seconds. Negative values already carry their
 		// minus sign and are red; others get "+" and are blue.
-		GameObject tempTextHolder = Instantiate (MainMenu.instanceMainMenu.FlyingNumbers, new Vector3 (1.27f, 4.22f, 0), Quaternion.identity) as GameObject;
+		GameObject tempTextHolder = Instantiate (MainMenu.instanceMainMenu.FlyingNumbers, new Vector3 (1.27f, 4.22f, 0), Quaternion.identity);
 
 		tempTextHolder.transform.SetParent(GameObject.FindGameObjectWithTag("Canvas").transform);
 
@@ -238,7 +238,7 @@ public class DrawTexure : MonoBehaviour
 	public static void ShowFlyingPoints(int points, Vector3 position, float seconds)
 	{
 		if(MainMenu.instanceMainMenu.flyingPoints.Count <= 10) {
-			GameObject tempTextHolder = Instantiate (MainMenu.instanceMainMenu.FlyingPoints, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
+			GameObject tempTextHolder = Instantiate (MainMenu.instanceMainMenu.FlyingPoints, new Vector3 (0, 0, 0), Quaternion.identity);
 
 			tempTextHolder.transform.GetChild(0).GetComponent<GUIText> ().color = Color.yellow;
 			tempTextHolder.transform.GetChild(0).GetComponent<GUIText> ().font = instanceDrawTexure.flyingNumberFont;
@@ -568,9 +568,9 @@ public class DrawTexure : MonoBehaviour
                         // When slow ends, the speed from before the slow is restored.
                         Scoring.boostSpeed = Scoring.boostBeforeSlow;
 
-                        float temp = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
+                        float barAtNewSpeed = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
 
-                        MainMenu.boost += temp - MainMenu.GetBarDisplay();
+                        MainMenu.boost += barAtNewSpeed - MainMenu.GetBarDisplay();
 
                         Scoring.boostBeforeSlow = 0;
                     }
@@ -579,9 +579,9 @@ public class DrawTexure : MonoBehaviour
                     {
                         Scoring.boostSpeed += 0.01f;
 
-                        float temp = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
+                        float barAtNewSpeed = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
 
-                        MainMenu.boost += temp - MainMenu.GetBarDisplay();
+                        MainMenu.boost += barAtNewSpeed - MainMenu.GetBarDisplay();
                     }
 
 				}
@@ -592,9 +592,9 @@ public class DrawTexure : MonoBehaviour
 					Scoring.boostBeforeSlow = Scoring.boostSpeed;
 					Scoring.boostSpeed = Scoring.boostSpeed/2 ;
 
-					float temp = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
+					float barAtNewSpeed = (Time.timeSinceLevelLoad - MainMenu.gamePauseTime) * Scoring.boostSpeed - MainMenu.boost;
 
-					MainMenu.boost += temp - MainMenu.GetBarDisplay();
+					MainMenu.boost += barAtNewSpeed - MainMenu.GetBarDisplay();
 				}
 
 				Scoring.boostSpeedChanged = false;

@@ -157,8 +157,7 @@ public class Group : MonoBehaviour
     /// </summary>
     public void Vibrate() 
     {
-        var supportsVibration = SystemInfo.supportsVibration;
-        if (supportsVibration)
+        if (SystemInfo.supportsVibration)
         {
             Handheld.Vibrate();
         }
@@ -1159,7 +1158,7 @@ public class Group : MonoBehaviour
         int[] typeRange = GenerateBlockRandom();
         // Random.Range with ints excludes the upper bound, hence the +1. The pair {3,10} gives one
         // of eight power types, and {2,2} always gives red.
-        int blockType = (int)UnityEngine.Random.Range(typeRange[0], typeRange[1] + 1);
+        int blockType = UnityEngine.Random.Range(typeRange[0], typeRange[1] + 1);
         block.setBlockProperties(blockType);
         // The new height is 252 above the row below in the first column (blox[0..10]), whichever
         // column this block is in. Row 4 is placed at blox[5].y + 252, and row 10 wraps to

@@ -23,7 +23,7 @@ public class Lang {
 		xml.LoadXml(LanguageXmlTxt.text);
         Strings = new Hashtable();
 		
-		XmlElement LanguageElement = (XmlElement)xml.DocumentElement[language];
+		XmlElement LanguageElement = xml.DocumentElement[language];
 		// For an unknown language the table stays empty, so every lookup logs an error and returns
 		// an empty string.
 		if (LanguageElement != null)

@@ -189,8 +189,7 @@ public class MainMenu : MonoBehaviour {
 		// A missing key means music is on, and any stored value other than 1 means off. Without an
 		// assigned audioMusicCtrl, an object named "Audio Source" must exist.
 		if(PlayerPrefs.HasKey("Music")) {
-			int m = PlayerPrefs.GetInt("Music");
-			if(m == 1) {
+			if(PlayerPrefs.GetInt("Music") == 1) {
 				if(audioMusicCtrl != null) {
 					audioMusicCtrl.enabled = true;
 					musicEnable = true;
@@ -229,8 +228,7 @@ public class MainMenu : MonoBehaviour {
 
 		// Same rule as music: a missing key means on.
 		if(PlayerPrefs.HasKey("Sound")) {
-			int s = PlayerPrefs.GetInt("Sound");
-			if(s == 1) {
+			if(PlayerPrefs.GetInt("Sound") == 1) {
 				soundEnable = true;
 				SoundOnImage.gameObject.SetActive(true);
 				SoundOffImage.gameObject.SetActive(false);
@@ -246,8 +244,7 @@ public class MainMenu : MonoBehaviour {
 		}
 
 		if(PlayerPrefs.HasKey("Vibrate")) {
-			int v = PlayerPrefs.GetInt("Vibrate");
-			if(v == 1) {
+			if(PlayerPrefs.GetInt("Vibrate") == 1) {
 				vibrate = true;
 				VibrateOnImage.gameObject.SetActive(true);
 				VibrateOffImage.gameObject.SetActive(false);
@@ -379,8 +376,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	public void swapButtonsMusic() {
 		if(PlayerPrefs.HasKey("Music")) {
-			int m = PlayerPrefs.GetInt("Music");
-			if(m == 1) {
+			if(PlayerPrefs.GetInt("Music") == 1) {
 				MusicOff ();
 			} else {
 				MusicOn ();
@@ -426,8 +422,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	public void swapButtonsSound() {
 		if(PlayerPrefs.HasKey("Sound")) {
-			int s = PlayerPrefs.GetInt("Sound");
-			if(s == 1) {
+			if(PlayerPrefs.GetInt("Sound") == 1) {
 				SoundOff ();
 			} else {
 				SoundOn ();
@@ -458,8 +453,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	public void swapButtonsVibrate() {
 		if(PlayerPrefs.HasKey("Vibrate")) {
-			int v = PlayerPrefs.GetInt("Vibrate");
-			if(v == 1) {
+			if(PlayerPrefs.GetInt("Vibrate") == 1) {
 				VibrateOff ();
 			} else {
 				VibrateOn ();

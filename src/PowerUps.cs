@@ -41,8 +41,7 @@ public class PowerUps : MonoBehaviour
                 .isUsed = false;
             // The parameter is read from the bar before slow starts its timer, so the value
             // reflects the bar at the moment of the tap.
-            var param = getPowerUpParam(MainMenu.GetBarDisplay(), "slow");
-            slow(param);
+            slow(getPowerUpParam(MainMenu.GetBarDisplay(), "slow"));
             clicked.gameObject.SetActive(false);
 
             if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Slow_Mo_Whizz_05)
@@ -77,8 +76,7 @@ public class PowerUps : MonoBehaviour
             // The icon is hidden before the effect runs; because of OnDisable, any
             // ReturnToOriginalPosition on the same object snaps it back at this point.
             clicked.gameObject.SetActive(false);
-            var param = getPowerUpParam(MainMenu.GetBarDisplay(), "bomb");
-            bomb(param);
+            bomb(getPowerUpParam(MainMenu.GetBarDisplay(), "bomb"));
 
             if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Pacifist_25)
             {
@@ -192,9 +190,7 @@ public class PowerUps : MonoBehaviour
             GameObject.FindGameObjectWithTag("EmptySlot" + clicked.slot).GetComponent<PowerUps>()
                 .isUsed = false;
             clicked.gameObject.SetActive(false);
-            var param = getPowerUpParam(MainMenu.GetBarDisplay(), "lock");
-
-            locked(param);
+            locked(getPowerUpParam(MainMenu.GetBarDisplay(), "lock"));
             // Set after the lock timer starts; this flag is kept separate from isLockActive.
             MainMenu.isLockUsed = true;
 

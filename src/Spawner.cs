@@ -106,49 +106,49 @@ public class Spawner : MonoBehaviour {
         
         // Rows are 252 units apart, from -1149 up to 1371, which gives eleven rows. The blox index
         // follows this bottom-to-top order.
-        Group group = (Group)Instantiate(groups[0], new Vector3(posX, -1149, -5) , Quaternion.identity);
+        Group group = Instantiate(groups[0], new Vector3(posX, -1149, -5) , Quaternion.identity);
         group.transform.parent = DrawTexure.instanceDrawTexure.canvas.transform;
         group.transform.localScale = new Vector3(scaleRatio1.x, scaleRatio1.y, -5);
         group.setBlockProperties(b1);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, -897, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, -897, 0), Quaternion.identity);
         group.setBlockProperties(b2);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, -645, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, -645, 0), Quaternion.identity);
         group.setBlockProperties(b3);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, -393, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, -393, 0), Quaternion.identity);
         group.setBlockProperties(b4);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, -141, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, -141, 0), Quaternion.identity);
         group.setBlockProperties(b5);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 111, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 111, 0), Quaternion.identity);
         group.setBlockProperties(b6);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 363, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 363, 0), Quaternion.identity);
         group.setBlockProperties(b7);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 615, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 615, 0), Quaternion.identity);
         group.setBlockProperties(b8);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 867, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 867, 0), Quaternion.identity);
         group.setBlockProperties(b9);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 1119, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 1119, 0), Quaternion.identity);
         group.setBlockProperties(b10);
         blox.Add(group);
         
-        group = (Group)Instantiate(groups[0], new Vector3(posX, 1371, 0), Quaternion.identity);
+        group = Instantiate(groups[0], new Vector3(posX, 1371, 0), Quaternion.identity);
         group.setBlockProperties(b11);
         blox.Add(group);
         

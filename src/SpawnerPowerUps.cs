@@ -41,7 +41,7 @@ public class SpawnerPowerUps : MonoBehaviour {
             // same order, so the count stays at two.
             if (powers.Count < 2) {
                 
-                PowerUps powerUp = (PowerUps)Instantiate(block == 0 ? powerUps[0]: powerUps[1], new Vector3(myTransform.position.x, myTransform.position.y, z), Quaternion.identity);
+                PowerUps powerUp = Instantiate(block == 0 ? powerUps[0]: powerUps[1], new Vector3(myTransform.position.x, myTransform.position.y, z), Quaternion.identity);
                 powerUp.setPowerUpProperties(block);
                 powers.Add(powerUp);
                 isPowerUpListFull = false;
@@ -77,7 +77,7 @@ public class SpawnerPowerUps : MonoBehaviour {
             
             if (powers.Count < 2) {
                 
-                PowerUps powerUp = (PowerUps)Instantiate(block == 0 ? powerUps[0]: powerUps[1], position, Quaternion.identity);
+                PowerUps powerUp = Instantiate(block == 0 ? powerUps[0]: powerUps[1], position, Quaternion.identity);
                 powerUp.setPowerUpProperties(block);
                 powers.Add(powerUp);
                 isPowerUpListFull = false;

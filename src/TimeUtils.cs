@@ -141,7 +141,7 @@ public class TimeUtils : MonoBehaviour
             if(currentPowerUp != null && currentPowerUp.seconds != null) {
 				// The countdown label is rewritten only when its rounded text changes, so an
 				// unchanged second assigns nothing; "0" rounds, so 2.6 seconds left shows "3s".
-				if(currentPowerUp.seconds.text != ((activeEndTime - Time.timeSinceLevelLoad) > 0 ? ((activeEndTime - Time.timeSinceLevelLoad).ToString("0")+"s") : "0s").ToString()) {
+				if(currentPowerUp.seconds.text != ((activeEndTime - Time.timeSinceLevelLoad) > 0 ? ((activeEndTime - Time.timeSinceLevelLoad).ToString("0")+"s") : "0s")) {
 					currentPowerUp.seconds.text = (activeEndTime - Time.timeSinceLevelLoad) > 0 ? ((activeEndTime - Time.timeSinceLevelLoad).ToString("0")+"s") : "0s";
 				}
 			}
@@ -182,10 +182,9 @@ public class TimeUtils : MonoBehaviour
             
             
 
-            string msgPrefix = "Emergency State : ";
 			// The cast truncates, so 4.9 seconds left shows "4 sec", and the last second shows "0
 			// sec".
-			MainMenu.message_down = msgPrefix+((int)(activeEndTime - Time.timeSinceLevelLoad))+" sec";
+			MainMenu.message_down = "Emergency State : "+((int)(activeEndTime - Time.timeSinceLevelLoad))+" sec";
 			MainMenu.showMovingDownMessage = true;
 			
 			if(MainMenu.showTipsWindowPowerUp) {

@@ -192,8 +192,7 @@ public class UserPrefs : MonoBehaviour
 	public static bool getVibrate () {
 		vibrate = true;
 		if (PlayerPrefs.HasKey("Vibrate")) {
-			int i = PlayerPrefs.GetInt("Vibrate");
-			if (i == 0)
+			if (PlayerPrefs.GetInt("Vibrate") == 0)
 				vibrate = false;			
 			return vibrate;
 		}
