@@ -351,7 +351,7 @@ public class DrawTexure : MonoBehaviour
 			// More than three warnings always ends the game. Exactly three ends it at once against
 			// the clock. In the other mode, the first third warning triggers 10 seconds of
 			// emergency mode instead.
-			if (Scoring.currentWarns > 3 && !MainMenu.isGameOver)
+			if (Scoring.currentWarns > Const.MAX_WARNS && !MainMenu.isGameOver)
 			{
 				Scoring.isFirst3rdWarning = false;
 				if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Tap_Out_02 && AchievementsData.isTapOutAchievementTimerActive)
@@ -361,7 +361,7 @@ public class DrawTexure : MonoBehaviour
 				MainMenu.init();
 				GameOver(1);
 			}
-			if (Scoring.currentWarns == 3 && !MainMenu.isGameOver)
+			if (Scoring.currentWarns == Const.MAX_WARNS && !MainMenu.isGameOver)
 			{
 				if (MainMenu.isAgainstTheClockMode)
 				{

@@ -73,12 +73,12 @@ public class Grid : MonoBehaviour {
 
 		if (bothLimits ) {
 			// The position is rounded first, so both limits only pass whole y values from -3 to 3.
-			if (v.y > -3.5f && v.y < 3.5f) {
+			if (v.y > Const.LOWER_USABLE_LIMIT && v.y < Const.UPPER_USABLE_LIMIT) {
 				return true;
 			}
 		
 		} else {
-			if (v.y < 3.5f) {
+			if (v.y < Const.UPPER_USABLE_LIMIT) {
 				return true;	
 			}
 		}
