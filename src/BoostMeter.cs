@@ -47,10 +47,10 @@ public class BoostMeter : MonoBehaviour {
 			// top.
 			color = pixels[height * width - width / 2];
 			myImageEmpty.color = color;
-			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
+			myTransformEmpty.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y, 
 			                                               myTransformEmpty.localScale.z);
-			myTransformEmpty.transform.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
+			myTransformEmpty.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
 			                                                  myTransform.localPosition.y, 
 			                                                  myTransformEmpty.localPosition.z);
 			
@@ -58,10 +58,10 @@ public class BoostMeter : MonoBehaviour {
 			// Bar at 1 or more: colour from the middle of the bottom row.
 			color = pixels[width / 2];
 			myImageEmpty.color = color;
-			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
+			myTransformEmpty.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y * (1f - MainMenu.GetBarDisplay()), 
 			                                               myTransformEmpty.localScale.z);
-			myTransformEmpty.transform.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
+			myTransformEmpty.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
 			                                                  Mathf.Round ((myTransform.localScale.y - myTransformEmpty.localScale.y)/-0.001f), 
 			                                                  myTransformEmpty.localPosition.z);
 			
@@ -70,10 +70,10 @@ public class BoostMeter : MonoBehaviour {
 			// texture reads index 2500.
 			color = pixels[(int)(height * (1f - MainMenu.GetBarDisplay()) * width)];
 			myImageEmpty.color = color;
-			myTransformEmpty.transform.localScale = new Vector3(myTransformEmpty.localScale.x, 
+			myTransformEmpty.localScale = new Vector3(myTransformEmpty.localScale.x, 
 			                                               myTransform.localScale.y * (1f - MainMenu.GetBarDisplay()), 
 			                                               myTransformEmpty.localScale.z);
-			myTransformEmpty.transform.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
+			myTransformEmpty.localPosition = new Vector3(myTransformEmpty.localPosition.x, 
 			                                                  Mathf.Round ((myTransform.localScale.y - myTransformEmpty.localScale.y)/-0.001f), 
 			                                                  myTransformEmpty.localPosition.z);
 		}

@@ -23,31 +23,31 @@ public class CircularProgressBar : MonoBehaviour {
         }
 
         if (myTransform.name == "PowerStarted1") {
-            MainMenu.powerUpStarted_1 = this.gameObject;
+            MainMenu.powerUpStarted_1 = gameObject;
             MainMenu.powerUpStarted[0] = MainMenu.powerUpStarted_1.GetComponent<CircularProgressBar>();
             MainMenu.powerUpStarted[0].gameObject.SetActive(false);
         }
 
         if (myTransform.name == "PowerStarted2") {
-            MainMenu.powerUpStarted_2 = this.gameObject;
+            MainMenu.powerUpStarted_2 = gameObject;
             MainMenu.powerUpStarted[1] = MainMenu.powerUpStarted_2.GetComponent<CircularProgressBar>();
             MainMenu.powerUpStarted[1].gameObject.SetActive(false);
         }
 
         if (myTransform.name == "PowerStarted3") {
-            MainMenu.powerUpStarted_3 = this.gameObject;
+            MainMenu.powerUpStarted_3 = gameObject;
             MainMenu.powerUpStarted[2] = MainMenu.powerUpStarted_3.GetComponent<CircularProgressBar>();
             MainMenu.powerUpStarted[2].gameObject.SetActive(false);
         }
 
         if (myTransform.name == "PowerStarted4") {
-            MainMenu.powerUpStarted_4 = this.gameObject;
+            MainMenu.powerUpStarted_4 = gameObject;
             MainMenu.powerUpStarted[3] = MainMenu.powerUpStarted_4.GetComponent<CircularProgressBar>();
             MainMenu.powerUpStarted[3].gameObject.SetActive(false);
         }
 
         if (myTransform.name == "PowerStarted5") {
-            MainMenu.powerUpStarted_5 = this.gameObject;
+            MainMenu.powerUpStarted_5 = gameObject;
             MainMenu.powerUpStarted[4] = MainMenu.powerUpStarted_5.GetComponent<CircularProgressBar>();
             MainMenu.powerUpStarted[4].gameObject.SetActive(false);
         }

@@ -5,7 +5,7 @@ public class DestroyParticles : MonoBehaviour
 
     void Start()
     {
-        Destroy(gameObject, base.GetComponentInChildren<ParticleSystem>().main.duration);
+        Destroy(gameObject, GetComponentInChildren<ParticleSystem>().main.duration);
     }
 
 

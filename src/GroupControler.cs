@@ -3,11 +3,8 @@ using UnityEngine;
 public class GroupControler : MonoBehaviour {
     private Transform myTransform;
 
-    public GroupControler() {
-    }
-
     public void Awake() {
-        this.myTransform = base.GetComponent<Transform>();
+        myTransform = GetComponent<Transform>();
     }
 
     private void Update() {

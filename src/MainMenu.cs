@@ -160,11 +160,11 @@ public class MainMenu : MonoBehaviour {
 		// exception is swallowed and English is chosen below.
 		try {
             currentCultureInfo = GetCurrentCultureInfo();
-        } catch (System.Exception) {
+        } catch (Exception) {
 		}
 
 		// An empty name means the invariant culture, which is also replaced by English.
-		if(currentCultureInfo != null && (currentCultureInfo).ToString() != string.Empty) {
+		if(currentCultureInfo != null && currentCultureInfo.ToString() != string.Empty) {
 		} else {
 			currentCultureInfo = GetCurrentCultureInfo(SystemLanguage.English); //Force English cultureInfo for English
 		}

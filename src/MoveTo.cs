@@ -35,7 +35,7 @@ public class MoveTo : MonoBehaviour
         hash.Add("time", seconds);
         hash.Add("easeType", iTween.EaseType.easeInOutExpo);
         hash.Add("oncomplete", "Shown");
-        hash.Add("oncompletetarget", this.gameObject);
+        hash.Add("oncompletetarget", gameObject);
         iTween.MoveTo(gameObject, hash);
     }
 
@@ -48,7 +48,7 @@ public class MoveTo : MonoBehaviour
 			hash.Add("time", seconds);
 			hash.Add("easeType", iTween.EaseType.easeInOutExpo);
 			hash.Add("oncomplete", "Shown");
-			hash.Add("oncompletetarget", this.gameObject);
+			hash.Add("oncompletetarget", gameObject);
 			iTween.MoveTo(gameObject, hash);
 		}
 	}
@@ -69,7 +69,7 @@ public class MoveTo : MonoBehaviour
         hash.Add("time", seconds);
         hash.Add("easeType", iTween.EaseType.easeInOutExpo);
         hash.Add("oncomplete", "Hide");
-        hash.Add("oncompletetarget", this.gameObject);
+        hash.Add("oncompletetarget", gameObject);
         iTween.MoveTo(gameObject, hash);
     }
 

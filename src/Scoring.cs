@@ -73,7 +73,7 @@ public class Scoring
     {
         // Snapshot of the score before this award; the Tap Dancer check uses score minus
         // scoreBeforeAward as the points just gained.
-        scoreBeforeAward = Scoring.score;
+        scoreBeforeAward = score;
         float multiplier = 1.0f;
 
         //multipliers
@@ -90,11 +90,11 @@ public class Scoring
         // the bar shows.
         if (MainMenu.isOverclockActive)
         {
-            Scoring.boostMeterMultiplier = 4;
+            boostMeterMultiplier = 4;
             // Example: 3 blocks while overclocked and doubled give 10 * 4 * 3 * 2 = 240 points;
             // multi-block clears keep their flying points visible for 1 second instead of 0.3.
             addPoints(10 * boostMeterMultiplier * numberOfBlocks, multiplier, position, numberOfBlocks > 1 ? 1 : 0.3f);
-            Scoring.count += numberOfBlocks;
+            count += numberOfBlocks;
             scoreBasedAchievementCheck(numberOfBlocks);
             return;
 
@@ -105,27 +105,27 @@ public class Scoring
         // runs.
         if (1 - MainMenu.GetBarDisplay() < 0.4f)
         {
-            Scoring.boostMeterMultiplier = 1;
+            boostMeterMultiplier = 1;
             addPoints(10 * boostMeterMultiplier * numberOfBlocks, multiplier, position, numberOfBlocks > 1 ? 1 : 0.3f);
-            Scoring.count += numberOfBlocks;
+            count += numberOfBlocks;
             scoreBasedAchievementCheck(numberOfBlocks);
             return;
 
         }
         if (1 - MainMenu.GetBarDisplay() >= 0.4f && 1 - MainMenu.GetBarDisplay() < 0.8f)
         {
-            Scoring.boostMeterMultiplier = 2;
+            boostMeterMultiplier = 2;
             addPoints(10 * boostMeterMultiplier * numberOfBlocks, multiplier, position, numberOfBlocks > 1 ? 1 : 0.3f);
-            Scoring.count += numberOfBlocks;
+            count += numberOfBlocks;
             scoreBasedAchievementCheck(numberOfBlocks);
             return;
 
         }
         if (1 - MainMenu.GetBarDisplay() >= 0.8f)
         {
-            Scoring.boostMeterMultiplier = 3;
+            boostMeterMultiplier = 3;
             addPoints(10 * boostMeterMultiplier * numberOfBlocks, multiplier, position, numberOfBlocks > 1 ? 1 : 0.3f);
-            Scoring.count += numberOfBlocks;
+            count += numberOfBlocks;
             scoreBasedAchievementCheck(numberOfBlocks);
             return;
 
@@ -137,9 +137,9 @@ public class Scoring
     /// </summary>
     public static void levelUp()
     {
-        if (Scoring.count / 50 >= Scoring.level)
+        if (count / 50 >= level)
         {
-            Scoring.level = Scoring.level + 1;
+            level = level + 1;
 
             // Tip 6 pauses the game instead of playing the level-up sound; timeBeforePause records
             // when the pause began.
@@ -169,27 +169,27 @@ public class Scoring
             // Speed changes are only flagged here, and never while slow is active, so a slowdown
             // is not overwritten. Boost speed is flagged only on even levels and while it is at
             // most 0.09.
-            if (Scoring.level % 2 == 0 && Scoring.boostSpeed <= 0.09f)
+            if (level % 2 == 0 && boostSpeed <= 0.09f)
             {
                 if (MainMenu.isSlowActive)
                 {
-                    Scoring.boostSpeedChanged = false;
+                    boostSpeedChanged = false;
                 }
                 else
                 {
-                    Scoring.boostSpeedChanged = true;
+                    boostSpeedChanged = true;
                 }
             }
 
-            if (Scoring.speed <= 4f)
+            if (speed <= 4f)
             {
                 if (MainMenu.isSlowActive)
                 {
-                    Scoring.speedChanged = false;
+                    speedChanged = false;
                 }
                 else
                 {
-                    Scoring.speedChanged = true;
+                    speedChanged = true;
                 }
             }
         }
@@ -203,7 +203,7 @@ public class Scoring
    {
        // Tip 17 covers scores from 5000 to 10000 and tip 18 covers scores above 10000, so at most
        // one of these tips matches a given score.
-       if (UserPrefs.doShowTip(17) && Scoring.score >= 5000 && Scoring.score <= 10000)
+       if (UserPrefs.doShowTip(17) && score >= 5000 && score <= 10000)
        {
            // Pushes the onboarding delay 5 seconds later once more than 25 seconds of unpaused
            // play have passed since the current delay.
@@ -222,7 +222,7 @@ public class Scoring
            MainMenu.timeBeforePause = Time.timeSinceLevelLoad;
        }
 
-       if (UserPrefs.doShowTip(18) && Scoring.score > 10000)
+       if (UserPrefs.doShowTip(18) && score > 10000)
        {
            if (Time.timeSinceLevelLoad - MainMenu.totalPauseTime - MainMenu.onBoardMessageDelay > 25f)
            {
@@ -241,7 +241,7 @@ public class Scoring
        //Artful Dodger check
        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Artful_Dodger_19)
        {
-           AchievementManager.achievementListener("Artful Dodger", Scoring.score);
+           AchievementManager.achievementListener("Artful Dodger", score);
        }
        //Blockbuster check
        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Blockbuster_20 && !AchievementsData.isBlockbusterAchievementTimerActive)
@@ -251,7 +251,7 @@ public class Scoring
        //Combo Master check
        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Combo_Master_13 && !AchievementsData.isComboMasterAchievementTimerActive)
        {
-           AchievementsData.comboMasterTempScore = Scoring.score;
+           AchievementsData.comboMasterTempScore = score;
            TimeUtils.startAchievementCoroutine(5f, "comboMasterAchievement");
        }
      
@@ -262,7 +262,7 @@ public class Scoring
            // resets the counter and clears both flags, and that award's points are not counted.
            if (!AchievementsData.isTapDancerAchievementSwipeUsed && !AchievementsData.isTapDancerAchievementGetUsed)
            {
-               AchievementsData.tapDanceAchievementCounter += Scoring.score - Scoring.scoreBeforeAward;
+               AchievementsData.tapDanceAchievementCounter += score - scoreBeforeAward;
            }
            else
            {
@@ -295,17 +295,17 @@ public class Scoring
        //Big League Player check
        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Big_League_Player_26)
        {
-           AchievementManager.achievementListener("Big League Player", Scoring.score);
+           AchievementManager.achievementListener("Big League Player", score);
        }
 
        //Rollercoaster check 
-       if (Scoring.speed >= 4f && MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Rollercoaster_24)
+       if (speed >= 4f && MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Rollercoaster_24)
        {
            // Zero means no baseline yet. The first score at speed 4 or higher becomes the fixed
            // value passed on each later call.
            if (AchievementsData.rollercoasterAchievementCounter == 0)
            {
-               AchievementsData.rollercoasterAchievementCounter = Scoring.score;
+               AchievementsData.rollercoasterAchievementCounter = score;
            }
            AchievementManager.achievementListener("Rollercoaster", AchievementsData.rollercoasterAchievementCounter);
        }
@@ -331,7 +331,7 @@ public class Scoring
            {
                if (AchievementsData.virtuosoTempScore == 0)
                {
-                   AchievementsData.virtuosoTempScore = Scoring.score;
+                   AchievementsData.virtuosoTempScore = score;
                }
                AchievementManager.achievementListener("Virtuoso", AchievementsData.virtuosoTempScore);
            }
@@ -348,7 +348,7 @@ public class Scoring
            {
                if (AchievementsData.pacifistTempScore == 0)
                {
-                   AchievementsData.pacifistTempScore = Scoring.score;
+                   AchievementsData.pacifistTempScore = score;
                }
                AchievementManager.achievementListener("Pacifist", AchievementsData.pacifistTempScore);
            }
@@ -361,7 +361,7 @@ public class Scoring
        //Club 100K check
        if (MainMenu.isAgainstTheClockMode && !AchievementsData.is_achievements_Club_100K_29)
        {
-           AchievementManager.achievementListener("Club 100K", Scoring.score);
+           AchievementManager.achievementListener("Club 100K", score);
        }
    }
 }

@@ -77,17 +77,17 @@ public class Spawner : MonoBehaviour {
     
     
     public void spawnFirst () {
-        int[] arrayBlock1 = this.GenerateBlockRandom();
-        int[] arrayBlock2 = this.GenerateBlockRandom();
-        int[] arrayBlock3 = this.GenerateBlockRandom();
-        int[] arrayBlock4 = this.GenerateBlockRandom();
-        int[] arrayBlock5 = this.GenerateBlockRandom();
-        int[] arrayBlock6 = this.GenerateBlockRandom();
-        int[] arrayBlock7 = this.GenerateBlockRandom();
-        int[] arrayBlock8 = this.GenerateBlockRandom();
-        int[] arrayBlock9 = this.GenerateBlockRandom();
-        int[] arrayBlock10 = this.GenerateBlockRandom();
-        int[] arrayBlock11 = this.GenerateBlockRandom();
+        int[] arrayBlock1 = GenerateBlockRandom();
+        int[] arrayBlock2 = GenerateBlockRandom();
+        int[] arrayBlock3 = GenerateBlockRandom();
+        int[] arrayBlock4 = GenerateBlockRandom();
+        int[] arrayBlock5 = GenerateBlockRandom();
+        int[] arrayBlock6 = GenerateBlockRandom();
+        int[] arrayBlock7 = GenerateBlockRandom();
+        int[] arrayBlock8 = GenerateBlockRandom();
+        int[] arrayBlock9 = GenerateBlockRandom();
+        int[] arrayBlock10 = GenerateBlockRandom();
+        int[] arrayBlock11 = GenerateBlockRandom();
         
         // Each block's type is drawn from its own pair before any block is created.
         int b1 = Random.Range(arrayBlock1[0], arrayBlock1[1]);
@@ -154,25 +154,25 @@ public class Spawner : MonoBehaviour {
         
         // Indexes 0 to 10 cover all eleven blocks added above. This assumes blox was empty before
         // this call.
-        this.blox[0].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[1].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[2].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[3].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[4].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[5].gameObject.layer = LayerMask.NameToLayer("Block"); 
-        this.blox[6].gameObject.layer = LayerMask.NameToLayer("Block");
+        blox[0].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[1].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[2].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[3].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[4].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[5].gameObject.layer = LayerMask.NameToLayer("Block"); 
+        blox[6].gameObject.layer = LayerMask.NameToLayer("Block");
         
-        this.blox[7].gameObject.layer = LayerMask.NameToLayer("Block");
-        this.blox[8].gameObject.layer = LayerMask.NameToLayer("Block");
-        this.blox[9].gameObject.layer = LayerMask.NameToLayer("Block");
-        this.blox[10].gameObject.layer = LayerMask.NameToLayer("Block");
+        blox[7].gameObject.layer = LayerMask.NameToLayer("Block");
+        blox[8].gameObject.layer = LayerMask.NameToLayer("Block");
+        blox[9].gameObject.layer = LayerMask.NameToLayer("Block");
+        blox[10].gameObject.layer = LayerMask.NameToLayer("Block");
         
     }
 
     private void Start() {
         // On a restart nothing here runs: blox is not created and no blocks are spawned.
         if (!MainMenu.isGameRestarted) {
-            if (this.blox == null) {
+            if (blox == null) {
                 blox = new List<Group>(); //INITIALIZE EMPTY INSTANCE OF LIST
             }
             // Only the first Start to run fills the array, and later instances reuse it. Sorting

@@ -133,8 +133,8 @@ public class SpawnerPowerUps : MonoBehaviour {
             // array.
             SpawnerPowerUps[] unsortedSpawnersPowerUps = FindObjectsOfType<SpawnerPowerUps>();
             SpawnerPowerUps.spawnersPowerUp = unsortedSpawnersPowerUps.OrderBy(c => c.name).ToArray();
-            this.isPowerUpListFull = false;
-            if (this.powers == null) {
+            isPowerUpListFull = false;
+            if (powers == null) {
                 powers = new List<PowerUps>(); //INITIALIZE EMPTY INSTANCE OF LIST
             }
             
@@ -154,7 +154,7 @@ public class SpawnerPowerUps : MonoBehaviour {
                 slot = 3;
             }
             
-            this.spawn(0, slot, false, 1f);
+            spawn(0, slot, false, 1f);
             
         }
         
